@@ -67,24 +67,24 @@ public class CallChartCls
                         objHours.HoursChart(objcurrent, objSchedule);
                         break;
                     case "ClsMultipleHoursChart":
-                        ClsMultipleHoursChart objMultipleHours = new ClsMultipleHoursChart();
-                        objMultipleHours.MultipleHoursChart(objcurrent, objSchedule);
+                        ClsHourChartMultipleInOneAndMultiple objMultipleHours = new ClsHourChartMultipleInOneAndMultiple();
+                        objMultipleHours.HourChartMulipleInOneAndMultiple(objcurrent, objSchedule);
                         break;
                     case "ClsMinMaxAvgChart":
-                        ClsMinMaxAvgChart objMinMaxAvg = new ClsMinMaxAvgChart();
-                        objMinMaxAvg.MinMaxAvgChart(objcurrent, objSchedule);
+                        ClsMinMaxAvgMultiple objMinMaxAvg = new ClsMinMaxAvgMultiple();
+                        objMinMaxAvg.MinMaxAvgMultiple(objcurrent, objSchedule);
                         break;
                     case "ClsMinMaxAvgMultiple":
                         ClsMinMaxAvgMultiple objMinMaxAvgmult = new ClsMinMaxAvgMultiple();
                         objMinMaxAvgmult.MinMaxAvgMultiple(objcurrent, objSchedule);
                         break;
                     case "ClsPerDay":
-                        ClsPerDay objPerDay = new ClsPerDay();
-                        objPerDay.ClsPerDayChart(objcurrent, objSchedule);
+                        ClsStackMultipleOneMoreInterval objPerDay = new ClsStackMultipleOneMoreInterval();
+                        objPerDay.StackMultipleOneChart(objcurrent, objSchedule);
                         break;
                     case "ClsPerDayMultiple":
-                        ClsPerDayMultiple objPerDayMult = new ClsPerDayMultiple();
-                        objPerDayMult.ClsPerDayMultipleChart(objcurrent, objSchedule);
+                        ClsStackMultipleInOneMultipleIntervalMore objPerDayMult = new ClsStackMultipleInOneMultipleIntervalMore();
+                        objPerDayMult.StackMultipleInOneMultipleChart(objcurrent, objSchedule);
                         break;
                     case "ClsStackMultipleInOneMultiple":
                         ClsStackMultipleInOneMultiple objStackMultInOneMult = new ClsStackMultipleInOneMultiple();
@@ -112,6 +112,10 @@ public class CallChartCls
                         // ContinuousMultiInOneAndMultipleChart, the same name used by the
                         // continuous in-one-and-multiple generator.
                         objUniqUserMultInOneAndMult.ContinuousMultiInOneAndMultipleChart(objcurrent, objSchedule);
+                        break;
+                    case "ClsDetailedListReport":
+                        ClsDetailedListReport objDetailedList = new ClsDetailedListReport();
+                        objDetailedList.CreateDetailedListReport(objcurrent, objSchedule);
                         break;
                     case "ClsStackMultipleOneMoreInterval":
                         ClsStackMultipleOneMoreInterval objStackMultOneInterval = new ClsStackMultipleOneMoreInterval();

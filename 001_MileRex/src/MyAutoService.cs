@@ -595,10 +595,8 @@ using System.Linq;
                                             {
                                                 if (dt > DateTime.Now)
                                                 {
-                                                    // This break leaves the outer foreach over schedule
-                                                    // files, not just this schedule, so the remaining
-                                                    // files wait for the next pass.
-                                                    break;
+                                                    // Not due this month yet: go on with the next schedule file.
+                                                    continue;
                                                 }
                                                 for (DateTime i = dt; i < dt.AddMonths(1); i = i.AddDays(1))
                                                 {
@@ -690,9 +688,9 @@ using System.Linq;
         {
             try
             {
-                // The trailing backslash stops a sibling folder whose name starts with the same
+                // The trailing separator stops a sibling folder whose name starts with the same
                 // text from matching. GetFullPath resolves ".." before the comparison.
-                string baseDir = Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\FENROTOR World\\FENROTOR FlexReport Service").TrimEnd('\\') + "\\";
+                string baseDir = Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\FENROTOR World\\FENROTOR FlexReport Service").TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 return Path.GetFullPath(filePath).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)

@@ -19,6 +19,7 @@ namespace SoldeVo
 {
     public partial class ClsContinuousMultiInOneAndMultiple
     {
+        public Random rand;
         /// <summary>
         /// Builds one combined chart of every selected item, then one chart per item on its own
         /// tab. Slot ITab-1 holds the combined chart in new-tab mode, otherwise slot 0. The

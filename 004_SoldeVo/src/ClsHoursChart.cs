@@ -13,7 +13,6 @@ using SoldeVo.localhost;
 using System.Collections.Generic;
 using System.Linq;
 using DevComponents.DotNetBar;
-using EnumsNS;
 
 
 namespace SoldeVo

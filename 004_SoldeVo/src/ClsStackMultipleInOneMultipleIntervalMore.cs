@@ -15,12 +15,12 @@ using Xceed.Chart.Utilities;
 using SoldeVo.localhost;
 using System.Threading;
 using System.Globalization;
-using Util;
 
 namespace SoldeVo
 {
     public partial class ClsStackMultipleInOneMultipleIntervalMore
     {
+        public Random rand;
         /// <summary>
         /// Builds a combined chart of all selected items in tab slot iTmp, then one chart per item
         /// in the following slots, and returns the 1001-slot control array. Early exits return a

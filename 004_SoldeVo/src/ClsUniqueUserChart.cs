@@ -992,7 +992,7 @@ namespace SoldeVo
                     // Duplicates are removed, and the cleaned table replaces table 0 so that every
                     // later use of Tables[0] sees the cleaned rows. Tables.Add appends, and since
                     // the only table was just removed, the new one becomes index 0.
-                    DataTable dt = SoldeVo.clsErrorLog.RemoveDuplicate(ds.Tables[0]);
+                    DataTable dt = clsErrorLog.RemoveDuplicate(ds.Tables[0]);
                     ds.Tables.RemoveAt(0);
                     ds.Tables.Add(dt);
                     if ((ds != null) && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
@@ -1166,7 +1166,7 @@ namespace SoldeVo
                         dataresampleC1.ValuesCount = System.Convert.ToInt32(CountRow);
                     }
                     DateTime DeletedDate;
-                    DataTable dt = SoldeVo.clsErrorLog.RemoveDuplicate(ds.Tables[0]);
+                    DataTable dt = clsErrorLog.RemoveDuplicate(ds.Tables[0]);
                     ds.Tables.RemoveAt(0);
                     ds.Tables.Add(dt);
                     if ((ds != null) && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)

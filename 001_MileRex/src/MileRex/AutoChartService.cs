@@ -30,6 +30,7 @@ namespace MileRex
         {
             try
             {
+                XmlConfigurator.Configure();
                 // The registry value maps 0 to Idle, 1 to BelowNormal, 2 to Normal and 3 to
                 // AboveNormal; any other number gives Normal.
                 int iProcPriority;
@@ -41,9 +42,8 @@ namespace MileRex
                     // A missing value converts to 0 and therefore gives Idle priority; a value
                     // that is not a number throws and fails the start.
                     iProcPriority = Convert.ToInt32(regKey1.GetValue("iProcPriority"));
-                    // Finds processes by name, so this changes the priority only of processes
-                    // named exactly this; no match means no change.
-                    foreach (Process p in Process.GetProcessesByName("FENROTOR FlexReport Auto Chart Service"))
+                    // The service's own process, whatever host (the SCM or mono-service) runs it.
+                    foreach (Process p in new[] { Process.GetCurrentProcess() })
                     {
                         if (iProcPriority == 0)
                         {

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.ServiceModel;
+using System.ServiceProcess;
+using System.Threading;
+using System.Xml.Serialization;
+using Microsoft.Win32;
+using MileRex;
+using SoldeVo;
+using Xunit;
+
+namespace MileRex.Tests
+{
+    /// <summary>Starts the service as the service host does (OnStart) and talks to it over WCF.</summary>
+    public sealed class StartedService : IDisposable
+    {
+        public const string PriorityKey = @"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\ServicePriority";
+        public static readonly string Folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/FENROTOR World/FENROTOR FlexReport Service";
+        private readonly AutoChartService service = new AutoChartService();
+        private readonly ChannelFactory<IMyAutoService> factory;
+        public readonly IMyAutoService Client;
+
+        public StartedService()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(PriorityKey))
+                key.SetValue("iProcPriority", 1);
+            typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
+            factory = new ChannelFactory<IMyAutoService>(new BasicHttpBinding(), "http://127.0.0.1:8742/AutoChartService");
+            Client = factory.CreateChannel();
+        }
+
+        public static string[] Files(string pattern) => Directory.Exists(Folder) ? Directory.GetFiles(Folder, pattern) : new string[0];
+
+        public void Dispose()
+        {
+            factory.Close();
+            service.AutochartService.Close();
+            Registry.LocalMachine.DeleteSubKey(PriorityKey, false);
+            Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
+            foreach (string f in Files("MileRexTest*"))
+                File.Delete(f);
+        }
+    }
+
+    public class AutoChartServiceTests : IClassFixture<StartedService>
+    {
+        private readonly StartedService svc;
+
+        public AutoChartServiceTests(StartedService svc)
+        {
+            this.svc = svc;
+        }
+
+        private static AutoFlexData Schedule(string name, string updateType, string dailyTime)
+        {
+            return new AutoFlexData
+            {
+                DataObjectValue = new DataObject { AppName = "CAD", StrInterval = "60minutes", TimeFrame = "00:00-24:00" },
+                AutoChartSchedule = new AutoChartScheduleInfo { ImageName = name, UpdateType = updateType, DailyTime = dailyTime }
+            };
+        }
+
+        private static void Store(string name, AutoChartScheduleInfo schedule)
+        {
+            schedule.CurrentFileName = StartedService.Folder + "/" + name + ".xml";
+            using (Stream file = File.Create(schedule.CurrentFileName))
+                new XmlSerializer(typeof(FENROTORSerialize)).Serialize(file, new FENROTORSerialize { DataObjectValue = new DataObject(), AutoChartSchedule = schedule });
+        }
+
+        private static AutoChartScheduleInfo Stored(string name)
+        {
+            using (Stream file = File.OpenRead(StartedService.Folder + "/" + name + ".xml"))
+                return ((FENROTORSerialize)new XmlSerializer(typeof(FENROTORSerialize)).Deserialize(file)).AutoChartSchedule;
+        }
+
+        [Fact]
+        public void StartSetsPriorityFromRegistryAndAnswers()
+        {
+            Assert.Equal(ProcessPriorityClass.BelowNormal, Process.GetCurrentProcess().PriorityClass);
+            Assert.Equal("test", svc.Client.TestConnection());
+        }
+
+        [Fact]
+        public void SetSerializeNamesFileFromImageNameAndKeepsItInTheReportFolder()
+        {
+            svc.Client.SetSerialize(Schedule("MileRexTestSave", "Daily", "20991231 080000"));
+            AutoFlexData outside = Schedule("MileRexTestSave", "Daily", "20991231 080000");
+            outside.AutoChartSchedule.CurrentFileName = Path.GetTempPath() + "MileRexTestOutside.xml";
+            svc.Client.SetSerialize(outside);
+
+            Assert.False(File.Exists(outside.AutoChartSchedule.CurrentFileName));
+            Assert.Equal("CAD", svc.Client.GetDeSerializeSelectedRptValues("MileRexTestSave").AppName);
+            Assert.EndsWith("MileRexTestSave1.xml", svc.Client.GetDeSerializeScheduleData("MileRexTestSave1").CurrentFileName);
+        }
+
+        [Fact]
+        public void ListsAndDeletesStoredAndDisabledSchedules()
+        {
+            Store("MileRexTestList", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "20991231 080000" });
+            File.WriteAllText(StartedService.Folder + "/MileRexTestOff.disabled", "");
+
+            Assert.Contains("MileRexTestList", svc.Client.GetReportList(1));
+            Assert.Contains("MileRexTestOff", svc.Client.GetReportList(2));
+            svc.Client.DeleteReport(1, new List<string> { "MileRexTestList" });
+            svc.Client.DeleteReport(2, new List<string> { "MileRexTestOff" });
+            Assert.Empty(StartedService.Files("MileRexTestList.xml").Concat(StartedService.Files("MileRexTestOff.disabled")));
+        }
+
+        [Fact]
+        public void WorkerRunsDueSchedulesAndMovesTheirNextTime()
+        {
+            DateTime now = DateTime.Now;
+            string past = now.AddDays(-1).ToString("yyyyMMdd HHmmss");
+            Store("MileRexTestHourly", new AutoChartScheduleInfo { UpdateType = "Hourly", HourlyTime = 30, DailyTime = past });
+            Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true });
+            Store("MileRexTestMonthly", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = past, M_CheckValue = "Day", M_Date = now.Day });
+            Store("MileRexTestBroken", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "soon" });
+
+            svc.Client.StartAutoChartService();
+            for (int i = 0; i < 40 && File.ReadAllText(StartedService.Folder + "/MileRexTestMonthly.xml").Contains(past); i++)
+                Thread.Sleep(500);
+
+            Assert.StartsWith(now.AddMinutes(30).ToString("yyyyMMdd HH"), Stored("MileRexTestHourly").DailyTime);
+            Assert.StartsWith(now.AddDays(1).ToString("yyyyMMdd"), Stored("MileRexTestDaily").DailyTime);
+            Assert.StartsWith(now.AddMonths(1).ToString("yyyyMMdd"), Stored("MileRexTestMonthly").MonthlyTime);
+            Assert.Single(StartedService.Files("MileRexTestBroken.disabled"));
+            string log = Directory.GetFiles(StartedService.Folder + "/Logs", "ErrorLog_*.txt").Select(File.ReadAllText).Aggregate("", string.Concat);
+            Assert.Contains("DailyReport", log);
+        }
+
+        [Fact]
+        public void CreateAutoChartDispatchesAtOnceAndRecordsAFailure()
+        {
+            svc.Client.CreateAutoChart(new DataObject { ChartClsToCall = "ClsContinuousMultiInOneAndMultiple" }, new AutoChartScheduleInfo());
+
+            string log = Directory.GetFiles(StartedService.Folder + "/Logs", "ErrorLog_*.txt").Select(File.ReadAllText).Aggregate("", string.Concat);
+            Assert.Contains("ChartServicecls(): ClsContinuousMultiInOneAndMultiple", log);
+        }
+    }
+}
