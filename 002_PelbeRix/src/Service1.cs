@@ -32,6 +32,7 @@ namespace PelbeRix
         {
             try
             {
+                log4net.Config.XmlConfigurator.Configure();
                 CGlobalLogging.Debug("OnStart", "Starting");
                 int iValue=0;
                 RegistryKey rkServicePriority = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\ServicePriority");
@@ -39,7 +40,8 @@ namespace PelbeRix
                 {
                     iValue = Convert.ToInt32(rkServicePriority.GetValue("iProcPriority"));
                     CGlobalLogging.Debug("OnStart", "iProcessPriority: " + iValue);
-                    Process[] p = Process.GetProcessesByName(ServiceName);
+                    // The service's own process, whatever host (the SCM or mono-service) runs it.
+                    Process[] p = new[] { Process.GetCurrentProcess() };
                     foreach (Process proc in p)
                     {
                         // Registry values 0 to 3 select Idle, BelowNormal, Normal and AboveNormal,

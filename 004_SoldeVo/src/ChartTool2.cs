@@ -94,13 +94,13 @@ namespace SoldeVo
                 if (objSchedule.FixedFileName)
                 {
                     TrackAutoChart("saveimage", "Filename", "0");
-                    strImageFilePath = objSchedule.ImageSavePath + "\\" + objSchedule.ImageName + ".png";
+                    strImageFilePath = Path.Combine(objSchedule.ImageSavePath, objSchedule.ImageName + ".png");
                     TrackAutoChart("saveimage", "save image fixed filename from obj :" + strImageFilePath, "0");
                 }
                 else
                 {
                     TrackAutoChart("saveimage", "Filename", "0");
-                    strImageFilePath = objSchedule.ImageSavePath + "\\" + objSchedule.ImageName + " (" + System.DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss.ffff") + ").png";
+                    strImageFilePath = Path.Combine(objSchedule.ImageSavePath, objSchedule.ImageName + " (" + System.DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss.ffff") + ").png");
                     TrackAutoChart("saveimage", "save image filename with seconds :" + strImageFilePath, "0");
 
                 }
@@ -116,7 +116,7 @@ namespace SoldeVo
                 {
 
                     TrackAutoChart("", "save image", "0");
-                    using (var image = new Bitmap(objSchedule.ImageWidth, objSchedule.ImageHeight, 8, PixelFormat.Format32bppArgb, IntPtr.Zero))
+                    using (var image = new Bitmap(objSchedule.ImageWidth, objSchedule.ImageHeight, PixelFormat.Format32bppArgb))
                     {
 
                         m_ChartContol1.ImageExport.RenderToBitmap(image);

@@ -1,7 +1,9 @@
 // Stand-in for the DevComponents DotNetBar message box (a commercial WinForms suite that can't be had).
-// Shows a plain WinForms message box where a user interface is running on the calling thread; where
-// none is (a service's worker thread), it fails as a modal dialog fails in a service with no user.
+// Shows a plain WinForms message box where a user interface is running on the calling thread (a WinForms
+// UI thread is STA); where none is (a service's worker or request thread), it fails as a modal dialog
+// fails in a service with no user.
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -25,7 +27,7 @@ namespace DevComponents.DotNetBar
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            if (!Application.MessageLoop)
+            if (Thread.CurrentThread.GetApartmentState() != ApartmentState.STA)
                 throw new InvalidOperationException("Showing a modal dialog box when no user interface is running is not a valid operation: " + text);
             return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
         }

@@ -46,7 +46,11 @@ namespace MileRex.Tests
         }
     }
 
-    public class AutoChartServiceTests : IClassFixture<StartedService>
+    [CollectionDefinition("Service")]
+    public class ServiceCollection : ICollectionFixture<StartedService> { }
+
+    [Collection("Service")]
+    public class AutoChartServiceTests
     {
         private readonly StartedService svc;
 

@@ -394,7 +394,7 @@ namespace UpdateConfig
                     XmlDocument doc = new XmlDocument();
                     // Connection strings are read from the Chart Service's own config file next to
                     // this exe, not from the configurator's config.
-                    doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe" + ".Config");
+                    doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe" + ".config");
 
                     // The lookup for the Access entry is the default, so item is never left
                     // unassigned. If the chosen entry is missing from the config file, item is
@@ -577,7 +577,7 @@ namespace UpdateConfig
 
                         try
                         {
-                            string sDirectory = AppDomain.CurrentDomain.BaseDirectory + "\\FENROTOR FlexReport Service Configurator.exe.config";
+                            string sDirectory = AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.config";
                             if (File.Exists(@sDirectory))
                             {
                               

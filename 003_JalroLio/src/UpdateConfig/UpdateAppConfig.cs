@@ -359,6 +359,7 @@ namespace UpdateConfig
                                     lblLicenseText.Text = string.Empty;
                                     MessageBoxEx.Show(this, "No license file is found or it is invalid. Contact FENROTOR World.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     this.Close();
+                                    return;
                                 }
                             }
                             else
@@ -366,6 +367,7 @@ namespace UpdateConfig
                                 lblLicenseText.Text = string.Empty;
                                 MessageBoxEx.Show(this, "No license file is found or it is invalid. Contact FENROTOR World.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.Close();
+                                return;
                             }
 
                         }

@@ -120,7 +120,7 @@ namespace UpdateConfig
                     }
                 }
 
-                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
                 return true;
             }
             catch
@@ -132,7 +132,7 @@ namespace UpdateConfig
         public bool SetClientTestValue(String ipaddress)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.Config");
+            doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.config");
 
             nodeservice = doc.SelectSingleNode("//applicationSettings");
             if (nodeservice == null)
@@ -165,7 +165,7 @@ namespace UpdateConfig
                         }
                     }
                 }
-                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.Config");
+                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.config");
                 return true;
             }
             catch
@@ -184,7 +184,7 @@ namespace UpdateConfig
         public bool SetValue(string value, string foldername)
         {
             XmlDocument xmlConfigDoc = new XmlDocument();
-            xmlConfigDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            xmlConfigDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
 
             node = xmlConfigDoc.SelectSingleNode("//system.serviceModel");
             if (node == null)
@@ -217,7 +217,7 @@ namespace UpdateConfig
                     }
                 }
 
-                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
             }
             catch
             {
@@ -254,7 +254,7 @@ namespace UpdateConfig
                         catch { }
                     }
                 }
-                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + foldername + "FENROTOR FlexReport Chart Service.exe.Config");                
+                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + foldername + "FENROTOR FlexReport Chart Service.exe.config");                
                 return true;
             }
             catch
@@ -272,7 +272,7 @@ namespace UpdateConfig
         public XmlDocument loadFromConfig(string foldername)
         {
             xmlDoc = new XmlDocument();
-            xmlDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            xmlDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
             XmlNode appSettingsNode = xmlDoc.SelectSingleNode("configuration/connectionStrings");
 
             return xmlDoc;
@@ -324,7 +324,7 @@ namespace UpdateConfig
                 xmlDoc.SelectSingleNode("configuration/dataConfiguration").Attributes["defaultDatabase"].Value = "Connectionstring";
             }
 
-            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
 
         }
 
@@ -336,7 +336,7 @@ namespace UpdateConfig
         public XmlDocument loadFromConfigSampling(string foldername)
         {
             xmlDoc = new XmlDocument();
-            xmlDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.Config");
+            xmlDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.config");
 
             XmlNode appSettingsNode = xmlDoc.SelectSingleNode("configuration/connectionStrings");
 
@@ -391,7 +391,7 @@ namespace UpdateConfig
                 xmlDoc.SelectSingleNode("configuration/dataConfiguration").Attributes["defaultDatabase"].Value = "Connectionstring";
             }
 
-            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.Config");
+            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.config");
 
         }
 
@@ -418,7 +418,7 @@ namespace UpdateConfig
             }
             xmlDoc.SelectSingleNode("configuration/dataConfiguration").Attributes["defaultDatabase"].Value = "ConnectionstringAccess";
 
-            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
 
         }
 
@@ -447,7 +447,7 @@ namespace UpdateConfig
             }
             xmlDoc.SelectSingleNode("configuration/dataConfiguration").Attributes["defaultDatabase"].Value = "ConnectionstringAccess";
 
-            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.Config");
+            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Sampling Service.exe.config");
         }
 
 
@@ -460,7 +460,7 @@ namespace UpdateConfig
         public bool InstanceExists(string strKey, string foldername)
         {
             XmlDocument checkDoc = new XmlDocument();
-            checkDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            checkDoc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
             XmlNode appSettingsNode = checkDoc.SelectSingleNode("configuration/connectionStrings");
             foreach (XmlNode child in appSettingsNode)
             {
@@ -623,7 +623,7 @@ namespace UpdateConfig
             loadFromConfig(FolderName);
 
             XmlNode appSettingsNode=xmlDoc.SelectSingleNode("configuration/userSettings/log4net/appender/file");
-            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.Config");
+            xmlDoc.Save(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");
 
         }
 
@@ -638,7 +638,7 @@ namespace UpdateConfig
         private System.Xml.XmlDocument loadConfigDoc(XmlDocument cfgDoc)
         {
             // load the config file
-            docName = "FENROTOR FlexReport Chart Service.exe.Config";
+            docName = "FENROTOR FlexReport Chart Service.exe.config";
             cfgDoc.Load(AppDomain.CurrentDomain.BaseDirectory + docName);
             return cfgDoc;
         }
@@ -684,7 +684,7 @@ namespace UpdateConfig
             {
                 XmlDocument doc = new XmlDocument();
 
-                doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.Config");
+                doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
                 node = doc.SelectSingleNode("configuration/appSettings");
                 string strFolder = string.Empty;
                 if (node == null)
@@ -768,7 +768,7 @@ namespace UpdateConfig
                     }
                 }
 
-                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.Config");
+                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
                 return true;
 
             }
@@ -790,7 +790,7 @@ namespace UpdateConfig
         {
             //// For Service Configurator
             XmlDocument doc = new XmlDocument();
-            doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.Config");
+            doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.config");
 
             nodeservice = doc.SelectSingleNode("//applicationSettings");
             if (nodeservice == null)
@@ -823,7 +823,7 @@ namespace UpdateConfig
                         }
                     }
                 }
-                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.Config");
+                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Service Configurator.exe.config");
                 return true;
             }
             catch
@@ -874,7 +874,7 @@ namespace UpdateConfig
             {
                 XmlDocument doc = new XmlDocument();
 
-                doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.Config");
+                doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
 
                 node = doc.SelectSingleNode("configuration/system.net/mailSettings");
                 
@@ -925,7 +925,7 @@ namespace UpdateConfig
 
                     node.AppendChild(systemNetNode);
 
-                    saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.Config");
+                    saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
 
                     node = doc.SelectSingleNode("configuration/system.net/mailSettings");
                 }
@@ -955,7 +955,7 @@ namespace UpdateConfig
                     }
                 }
 
-                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.Config");
+                saveConfigDoc(doc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
                 return true;
 
             }
