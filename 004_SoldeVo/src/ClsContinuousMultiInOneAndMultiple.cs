@@ -161,7 +161,7 @@ namespace SoldeVo
             DataObject.BReturn = false;
             // Warns before a whole-year request at a fine interval. The point counts in the
             // messages are rough figures: a year at 60 minutes is about 8760 points.
-            if (!DataObject.BMoreThanTenThousand)
+            if (objSchedule == null && !DataObject.BMoreThanTenThousand)
             {
                 DialogResult dlgRes = DialogResult.No;
                 bool bShowDataResMsg = true;
@@ -2556,7 +2556,7 @@ namespace SoldeVo
             bNoData = false; strNoDataNames = string.Empty; DataObject.BReturn = false;
             // The whole-year warning is asked again. Declining here drops the combined chart
             // already built, because a fresh empty array is returned.
-            if (!DataObject.BMoreThanTenThousand)
+            if (objSchedule == null && !DataObject.BMoreThanTenThousand)
             {
                 DialogResult dlgRes = DialogResult.No;
                 bool bShowDataResMsg = true;

@@ -105,14 +105,14 @@ namespace SoldeVo
 
                 if (objSchedule.FixedFileName)
                 {
-                    Path = objSchedule.ImageSavePath + "\\" + objSchedule.ImageName + ".xlsx";
+                    Path = System.IO.Path.Combine(objSchedule.ImageSavePath, objSchedule.ImageName + ".xlsx");
                 }
                 else
                 {
 
                     // The timestamp only goes down to seconds. Two runs in the same second share
                     // one name, and the later run replaces the earlier file.
-                    Path = objSchedule.ImageSavePath + "\\" + objSchedule.ImageName + "_" + DateTime.Now.ToString("yyyyMMdd HHmmss") + ".xlsx";
+                    Path = System.IO.Path.Combine(objSchedule.ImageSavePath, objSchedule.ImageName + "_" + DateTime.Now.ToString("yyyyMMdd HHmmss") + ".xlsx");
                 }
                 FileInfo excelFile = new FileInfo(Path);
 

@@ -1885,10 +1885,10 @@ namespace SoldeVo
             }
 
 
-            // The per-item part reads the tab count from DataObject.tabControl, so that control
-            // has to be set here even in scheduled runs.
-            int iTabcount = DataObject.tabControl.Tabs.Count;
-            int j = DataObject.tabControl.Tabs.Count - 1;
+            // The per-item part reads the tab count from DataObject.tabControl. Without one (a
+            // scheduled run), the items follow the summary chart's slot k.
+            int iTabcount = DataObject.tabControl != null ? DataObject.tabControl.Tabs.Count : k + 1;
+            int j = iTabcount - 1;
             // lengofArr is the highest tab index the loop will reach plus one. It is compared
             // against 1000 because ChartExport has 1001 slots, and slot 1000 is the last usable
             // one.
@@ -2535,7 +2535,7 @@ namespace SoldeVo
                             ChartExport[iTabcount].Charts[0] = new CommonMethosService().ApplySeeting(DataObject, ChartExport[iTabcount].Charts[0]);
                         }
 
-                        new CommonMethosService().SaveImage(ChartExport[k], DataObject, objSchedule);
+                        new CommonMethosService().SaveImage(ChartExport[iTabcount], DataObject, objSchedule);
 
                     }
 

@@ -136,7 +136,7 @@ namespace SoldeVo
 			// The point-count warning is asked only for whole-year presets at sub-hour intervals,
 			// and only when the caller has not already confirmed a large result
 			// (BMoreThanTenThousand).
-			if (!DataObject.BMoreThanTenThousand)
+			if (objSchedule == null && !DataObject.BMoreThanTenThousand)
 			{
 				DialogResult Result = DialogResult.No;
 				bool bTemp = true;
@@ -1043,13 +1043,13 @@ namespace SoldeVo
 									}
 								}
 
-								// The max-used line is read from the issued table, and only for as
-								// many rows as that table has.
-								if (myDataSet.Tables[1].Rows.Count > i)
+								// The max-used line is read from the usage table's UsedLic, the
+								// most licences in use in the slot.
+								if (myDataSet.Tables[0].Rows.Count > i)
 								{
-									if (myDataSet.Tables[1].Rows[i]["MaxLic"].ToString() != string.Empty)
+									if (myDataSet.Tables[0].Rows[i]["UsedLic"].ToString() != string.Empty)
 									{
-										ser1.Values.Add(Convert.ToDouble(myDataSet.Tables[1].Rows[i]["MaxLic"].ToString()));
+										ser1.Values.Add(Convert.ToDouble(myDataSet.Tables[0].Rows[i]["UsedLic"].ToString()));
 										ser1.XValues.Add(tt.ToOADate());
 									}
 								}
@@ -1330,11 +1330,11 @@ namespace SoldeVo
 										ser.XValues.Add(tt.ToOADate());
 									}
 								}
-								if (myDataSet.Tables[1].Rows.Count > i)
+								if (myDataSet.Tables[0].Rows.Count > i)
 								{
-									if (myDataSet.Tables[1].Rows[i]["MaxLic"].ToString() != string.Empty)
+									if (myDataSet.Tables[0].Rows[i]["UsedLic"].ToString() != string.Empty)
 									{
-										ser1.Values.Add(Convert.ToDouble(myDataSet.Tables[1].Rows[i]["MaxLic"].ToString()));
+										ser1.Values.Add(Convert.ToDouble(myDataSet.Tables[0].Rows[i]["UsedLic"].ToString()));
 										ser1.XValues.Add(tt.ToOADate());
 									}
 								}

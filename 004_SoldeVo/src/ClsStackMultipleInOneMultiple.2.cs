@@ -2381,8 +2381,8 @@ namespace SoldeVo
 
                 // New tabs continue after the existing ones. ICheck counts from the last existing
                 // tab index, and iTotal is that index plus the number of items.
-                iScriptCount = DataObject.tabControl.Tabs.Count;
-                ICheck = DataObject.tabControl.Tabs.Count - 1;
+                iScriptCount = DataObject.tabControl == null ? 0 : DataObject.tabControl.Tabs.Count;
+                ICheck = iScriptCount - 1;
                 iTotal = (arlAppList.Count + ICheck);
                 iTemp = 0; iFirstTabValue = iScriptCount;
                 // The total has to stay within 1000 tab slots. For example, 5 existing tabs
@@ -2986,9 +2986,9 @@ namespace SoldeVo
                                 }
                                 int iCount = 0;
                                 dtDay = clsErrorLog.RemoveDuplicate(dtDay);
-                                if (ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0 && dat >= Convert.ToDateTime(ds.Tables[0].Rows[0]["dtDateTime"]))
+                                if (dsData.Tables[0] != null && dsData.Tables[0].Rows.Count > 0 && dat >= Convert.ToDateTime(dsData.Tables[0].Rows[0]["dtDateTime"]))
                                 {
-                                    ch.Axis(StandardAxis.PrimaryX).DateTimeScale.Min = Convert.ToDateTime(ds.Tables[0].Rows[0]["dtDateTime"]).ToOADate();
+                                    ch.Axis(StandardAxis.PrimaryX).DateTimeScale.Min = Convert.ToDateTime(dsData.Tables[0].Rows[0]["dtDateTime"]).ToOADate();
                                 }
                                 for (int j = 0; j < dtDay.Rows.Count; j++)
                                 {
@@ -3216,9 +3216,9 @@ namespace SoldeVo
                                 }
                                 int iCount = 0;
                                 dtDay = clsErrorLog.RemoveDuplicate(dtDay);
-                                if (ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0 && dat >= Convert.ToDateTime(ds.Tables[0].Rows[0]["dtDateTime"]))
+                                if (dsData.Tables[0] != null && dsData.Tables[0].Rows.Count > 0 && dat >= Convert.ToDateTime(dsData.Tables[0].Rows[0]["dtDateTime"]))
                                 {
-                                    ch.Axis(StandardAxis.PrimaryX).DateTimeScale.Min = Convert.ToDateTime(ds.Tables[0].Rows[0]["dtDateTime"]).ToOADate();
+                                    ch.Axis(StandardAxis.PrimaryX).DateTimeScale.Min = Convert.ToDateTime(dsData.Tables[0].Rows[0]["dtDateTime"]).ToOADate();
                                 }
                                 for (int j = 0; j < dtDay.Rows.Count; j++)
                                 {

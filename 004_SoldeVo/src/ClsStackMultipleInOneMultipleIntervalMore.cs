@@ -2502,7 +2502,7 @@ namespace SoldeVo
             strTmpUsersNotAvailable = string.Empty;
             DataObject.BReturn = false;
 
-            if (!DataObject.BMoreThanTenThousand)
+            if (objSchedule == null && !DataObject.BMoreThanTenThousand)
             {
                 DialogResult iResultWarning = DialogResult.No;
                 bool isOpenConfirmWindow = true;
@@ -3009,6 +3009,7 @@ namespace SoldeVo
                         // A new client is created for each item.
                         MyServiceClient client = new MyServiceClient();
                         ds = client.GetDataForContinuousChart(objData);
+                        dsTmpOne = ds;
 
                         if (ds.Tables[0].Rows.Count <= 0)
                         {
@@ -3484,6 +3485,7 @@ namespace SoldeVo
                     {
                         MyServiceClient client = new MyServiceClient();
                         ds = client.GetDataForContinuousChart(objData);
+                        dsTmpOne = ds;
 
                         if (ds.Tables[0].Rows.Count <= 0)
                         {

@@ -141,7 +141,8 @@ namespace SoldeVo
                 // the user is told and an empty array comes back before any service call.
                 if (!strGroupName.Contains(DataObject.MultipleInOne))
                 {
-                    MessageBoxEx.Show(DataObject.ObjSender, "Cannot generate the report for this combination.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, false);
+                    if (objSchedule == null)
+                        MessageBoxEx.Show(DataObject.ObjSender, "Cannot generate the report for this combination.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, false);
                     return new ChartControl[1001];
                 }
 

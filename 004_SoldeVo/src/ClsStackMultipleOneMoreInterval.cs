@@ -129,7 +129,8 @@ namespace SoldeVo
             // returned.
             if (!strSelection.Contains(DataObject.MultipleInOne))
             {
-               MessageBoxEx.Show(DataObject.ObjSender, "Cannot generate the report for this combination.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+               if (objSchedule == null)
+                  MessageBoxEx.Show(DataObject.ObjSender, "Cannot generate the report for this combination.", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                return new ChartControl[1001];
 
             }

@@ -850,12 +850,12 @@ namespace SoldeVo
                 }
                 catch (Exception Ex)
                 {
-                    // Service failures are logged only in auto mode. The message box is shown in
-                    // both modes, and the method then returns an empty array.
+                    // Service failures are logged in auto mode and shown in a message box
+                    // otherwise; the method then returns an empty array.
                     if (Global.bAutoChart)
                         CGlobalLogging.Error("Error8", Ex.Source + " " + Ex.StackTrace + " " + Ex.Message);
-
-                    MessageBoxEx.Show(DataObject.ObjSender, Ex.Message.ToString(), "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, false);
+                    else
+                        MessageBoxEx.Show(DataObject.ObjSender, Ex.Message.ToString(), "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, false);
                     return new ChartControl[1001];
                 }
                 long iMaxVal = 0;

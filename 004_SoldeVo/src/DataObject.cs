@@ -26,6 +26,8 @@ namespace SoldeVo
             DrillDownInfoList = new List<DataContractFlex>();
             HshTable = new Hashtable();
             ToolsSettings = new ToolsSeeting();
+            ArlCreatedDateTime = new ArrayList();
+            ICurrentChartType = new ArrayList();
         }
 
         [DataMember] public string AppGroup { get; set; }

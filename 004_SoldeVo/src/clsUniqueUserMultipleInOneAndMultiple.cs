@@ -2379,8 +2379,7 @@ namespace SoldeVo
             bNoData = false;
             strNoData = string.Empty;
             DataObject.BReturn = false;
-            // This prompt only runs when objSchedule is set, the reverse of the first check.
-            if (objSchedule != null)
+            if (objSchedule == null)
             {
                 if ((!DataObject.BMoreThanTenThousand))
                 {
@@ -2479,8 +2478,8 @@ namespace SoldeVo
                     objSchedule.ImageName = "Continuous Multiple Chart";
                 }
             }
-            int tables_cnt = DataObject.tabControl.Tabs.Count;
-            int tables_cntfor = DataObject.tabControl.Tabs.Count - 1;
+            int tables_cnt = DataObject.tabControl != null ? DataObject.tabControl.Tabs.Count : iCountOftabs + 1;
+            int tables_cntfor = tables_cnt - 1;
             // Slots start after the existing tabs. For example, 3 tabs and 5 items give slots 2 to
             // 6, with a last index of 2 + 5 = 7.
             int tables_raws = arlappName.Count + tables_cntfor;
@@ -3214,7 +3213,7 @@ namespace SoldeVo
                     }
                 }
             }
-            if (Global.bAutoChart)
+            if (!Global.bAutoChart)
             {
                 if (bNoData)
                 {

@@ -1,8 +1,7 @@
 // Stand-in for the FlexReport Chart Service ("FENROTOR FlexReport Chart Service.exe"): the operations. Each call
 // reads the usage log the config names (one row per sample of a checked-out licence, as the Sampling Service writes
 // UserDetailedLogTemp), keeps the rows the caller's DataContractFlex selects and sums them into the tables and
-// columns the chart classes of 004_SoldeVo read. dtDateTime travels as "yyyy-MM-dd HH:mm:ss" text, the form the
-// charts' RowFilters compare with.
+// columns the chart classes of 004_SoldeVo read. dtDateTime is a DateTime column, as the charts' casts expect.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -29,7 +28,7 @@ namespace ChartService
         // log in the slot, 0 where none of the selected rows was out, and the number of distinct users.
         private class Slot
         {
-            public string Start;
+            public DateTime Start;
             public List<int> Used, Lingering;
             public int Users;
         }
@@ -84,7 +83,7 @@ namespace ChartService
             List<LogRow> selected;
             List<Slot> slots = Slots(obj, out selected);
             int issued = Issued(selected);
-            DataTable usage = Table("Table", Text("dtDateTime"), Int("MinLic"), Real("AvgLic"), Real("StDLic"), Int("UsedLic"), Int("IssuedLic"));
+            DataTable usage = Table("Table", Date("dtDateTime"), Int("MinLic"), Real("AvgLic"), Real("StDLic"), Int("UsedLic"), Int("IssuedLic"));
             foreach (Slot slot in slots)
             {
                 double avg = slot.Used.Average();
@@ -100,7 +99,7 @@ namespace ChartService
             List<LogRow> selected;
             List<Slot> slots = Slots(obj, out selected);
             int issued = Issued(selected);
-            DataTable usage = Table("Table", Text("dtDateTime"), Int("UsedLic"), Int("LicNo"), Int("MaxLic"));
+            DataTable usage = Table("Table", Date("dtDateTime"), Int("UsedLic"), Int("LicNo"), Int("MaxLic"));
             foreach (Slot slot in slots)
             {
                 usage.Rows.Add(slot.Start, slot.Used.Max(), slot.Used.Max(), issued);
@@ -122,7 +121,7 @@ namespace ChartService
         public DataSet GetDataForUniqueUserChart(DataContractFlex obj)
         {
             List<LogRow> selected;
-            DataTable usage = Table("Table", Text("dtDateTime"), Int("UniqueUser"));
+            DataTable usage = Table("Table", Date("dtDateTime"), Int("UniqueUser"));
             foreach (Slot slot in Slots(obj, out selected))
             {
                 usage.Rows.Add(slot.Start, slot.Users);
@@ -188,7 +187,7 @@ namespace ChartService
             List<LogRow> selected;
             List<Slot> slots = Slots(obj, out selected);
             int issued = Issued(selected);
-            DataTable usage = Table("Table", Text("dtDateTime"), Int("UsedLic"), Int("MaxLic"), Int("Linger"));
+            DataTable usage = Table("Table", Date("dtDateTime"), Int("UsedLic"), Int("MaxLic"), Int("Linger"));
             foreach (Slot slot in slots)
             {
                 usage.Rows.Add(slot.Start, slot.Used.Max(), issued, slot.Lingering.Max());
@@ -227,7 +226,7 @@ namespace ChartService
                 .Where(g => g.Any(t => byTime.Contains(t)))
                 .Select(g => new Slot
                 {
-                    Start = g.Key.ToString(DateFormat),
+                    Start = g.Key,
                     Used = g.Select(t => byTime[t].Sum(r => r.Licenses)).ToList(),
                     Lingering = g.Select(t => byTime[t].Where(r => r.LingerValue != 0).Sum(r => r.Licenses)).ToList(),
                     Users = g.SelectMany(t => byTime[t]).Select(r => r.UserName).Distinct(StringComparer.OrdinalIgnoreCase).Count()
@@ -349,7 +348,7 @@ namespace ChartService
 
         private static DataTable IssuedTable(List<Slot> slots, int issued)
         {
-            DataTable table = Table("Table1", Text("dtDateTime"), Int("MaxLic"));
+            DataTable table = Table("Table1", Date("dtDateTime"), Int("MaxLic"));
             foreach (Slot slot in slots)
             {
                 table.Rows.Add(slot.Start, issued);
@@ -375,6 +374,11 @@ namespace ChartService
         private static DataColumn Text(string name)
         {
             return new DataColumn(name, typeof(string));
+        }
+
+        private static DataColumn Date(string name)
+        {
+            return new DataColumn(name, typeof(DateTime));
         }
 
         private static DataColumn Int(string name)

@@ -31,6 +31,9 @@ namespace MileRex
             try
             {
                 XmlConfigurator.Configure();
+                // Charts are made on worker and request threads that run no message loop; a WinForms
+                // synchronization context installed there would hold the chart's WCF calls until they time out.
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
                 // The registry value maps 0 to Idle, 1 to BelowNormal, 2 to Normal and 3 to
                 // AboveNormal; any other number gives Normal.
                 int iProcPriority;

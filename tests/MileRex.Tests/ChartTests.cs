@@ -1,0 +1,132 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net.Sockets;
+using System.Threading;
+using SoldeVo;
+using Xunit;
+
+namespace MileRex.Tests
+{
+    /// <summary>Runs the Chart Service stand-in (stubs/ChartService) on its sample data for the chart tests.</summary>
+    public sealed class ChartServiceProcess : IDisposable
+    {
+        private readonly Process process;
+
+        public ChartServiceProcess()
+        {
+            string exe = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "../../../../../stubs/ChartService/bin/Debug/net48/FENROTOR FlexReport Chart Service.exe");
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) });
+            for (int i = 0; i < 100; i++)
+            {
+                try { new TcpClient("127.0.0.1", 8731).Close(); return; }
+                catch (SocketException) { Thread.Sleep(200); }
+            }
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+        }
+    }
+
+    [Collection("Service")]
+    public class ChartTests : IClassFixture<ChartServiceProcess>
+    {
+        private readonly StartedService svc;
+
+        public ChartTests(StartedService svc)
+        {
+            this.svc = svc;
+        }
+
+        /// <summary>A client's request: every text member set ("" where unused), then the chart's own choices.</summary>
+        private static DataObject Request(string chartClass, string choices)
+        {
+            DataObject request = new DataObject();
+            foreach (PropertyInfo member in typeof(DataObject).GetProperties().Where(p => p.PropertyType == typeof(string)))
+                member.SetValue(request, "");
+            request.ChartClsToCall = chartClass;
+            request.SelectedTabName = "FeatureServer";
+            request.AppName = request.AppNameDesc = "CAD_DESIGN";
+            request.ServerName = request.ServerNameDesc = "LICSRV02";
+            request.AppNameList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
+            request.AppNameDescList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
+            request.FromDate = new DateTime(2026, 12, 7);
+            request.ToDate = new DateTime(2026, 12, 10);
+            request.TimeFrame = "00:00-23:59";
+            request.StrInterval = "60";
+            request.WeekDays = "1,2,3,4,5,6,7";
+            request.ChartType = "FromTo";
+            request.BFromToChecked = true;
+            request.StrChartType = "Line";
+            foreach (string choice in choices.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                PropertyInfo member = typeof(DataObject).GetProperty(choice.Split('=')[0]);
+                string value = choice.Split('=')[1];
+                member.SetValue(request, member.PropertyType == typeof(ArrayList) ? new ArrayList(value.Split(',')) : Convert.ChangeType(value, member.PropertyType));
+            }
+            return request;
+        }
+
+        [Theory]
+        [InlineData("ClsContinuous", "")]
+        [InlineData("ClsContinuousMultiInOneAndMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsContinuousMultiple", "GroupName=Servers - Features")]
+        [InlineData("ClsContinuousMultipleInOne", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsHistogramChart", "")]
+        [InlineData("ClsHistogramMultiChart", "GroupName=Servers - Features")]
+        [InlineData("ClsHourChartMultipleInOneAndMultiple", Hours + ";HoursItemList=CAD_DESIGN,SIM_SOLVER;HoursItemDescList=CAD_DESIGN,SIM_SOLVER")]
+        [InlineData("ClsHoursChart", Hours)]
+        [InlineData("ClsMultipleHoursChart", Hours + ";HoursItemList=CAD_DESIGN,SIM_SOLVER;HoursItemDescList=CAD_DESIGN,SIM_SOLVER")]
+        [InlineData("ClsMinMaxAvgChart", "GroupName=Servers - Features;MaxLine=true")]
+        [InlineData("ClsMinMaxAvgMultiple", "GroupName=Servers - Features;MinLine=true;AvgLine=true")]
+        [InlineData("ClsPerDay", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsPerDayMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleInOneMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsUniqueUserChart", "")]
+        [InlineData("clsUniqueUserMultiple", "GroupName=Servers - Features")]
+        [InlineData("clsUniqueUserMultipleInOne", "GroupName=Features - Servers;MultipleInOne=Servers;ServerNameList=LICSRV01,LICSRV02;ServerNameDescList=LICSRV01,LICSRV02")]
+        [InlineData("clsUniqueUserMultipleInOneAndMultiple", "GroupName=Features - Servers;MultipleInOne=Servers;ServerNameList=LICSRV01,LICSRV02;ServerNameDescList=LICSRV01,LICSRV02")]
+        [InlineData("ClsStackMultipleOneMoreInterval", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleInOneMultipleMoreInterval", "GroupName=Features - Servers;MultipleInOne=Features")]
+        public void ChartTypeRendersAPictureOfTheData(string chartClass, string choices)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MileRexCharts", chartClass);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                svc.Client.CreateAutoChart(Request(chartClass, choices), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = chartClass, ImageWidth = 800, ImageHeight = 500 });
+
+                Assert.NotEmpty(Directory.GetFiles(folder, "*.png"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private const string Hours = "GroupName=Features;HoursFeature=true;CHoursFeatures=CAD_DESIGN;CHoursFeaturesDec=CAD_DESIGN;MultipleInOne=Not In Use;HoursUsedCmbSelectedString=All";
+
+        [Fact]
+        public void DetailedListReportWritesTheWorkbook()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MileRexCharts", "ClsDetailedListReport");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                svc.Client.CreateAutoChart(Request("ClsDetailedListReport", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "List", FixedFileName = true });
+
+                Assert.True(File.Exists(Path.Combine(folder, "List.xlsx")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
