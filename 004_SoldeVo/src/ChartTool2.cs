@@ -241,7 +241,7 @@ namespace SoldeVo
             {
                 XmlDocument doc = new XmlDocument();
                 TrackAutoChart("", "get mail content", "0");
-                doc.Load(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Auto Chart Service.exe.config");
+                doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FENROTOR FlexReport Auto Chart Service.exe.config"));
 
                 XmlNode node = doc.SelectSingleNode("configuration/system.net/mailSettings");
                 string s = string.Empty;

@@ -18,7 +18,7 @@ public class clsErrorLog
         try
         {
             strWriteLine = DateTime.Now.ToString() + " ==> ";
-            strPathName = AppDomain.CurrentDomain.BaseDirectory + "LogFiles";
+            strPathName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LogFiles");
             strFileName = strPathName + @"\FENROTORFlexReportClientDLLLog";
             DirectoryInfo objDir = new DirectoryInfo(strPathName);
             //如果文件夹不存在，则创建一个文件夹存放 

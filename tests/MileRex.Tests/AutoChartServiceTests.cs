@@ -21,6 +21,7 @@ namespace MileRex.Tests
         public const string PriorityKey = @"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\ServicePriority";
         public static readonly string Folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/FENROTOR World/FENROTOR FlexReport Service";
         private readonly AutoChartService service = new AutoChartService();
+        private readonly Process chartService = ChartServiceProcess.Start();
         private readonly ChannelFactory<IMyAutoService> factory;
         public readonly IMyAutoService Client;
 
@@ -38,6 +39,7 @@ namespace MileRex.Tests
         public void Dispose()
         {
             factory.Close();
+            chartService.Kill();
             service.AutochartService.Close();
             Registry.LocalMachine.DeleteSubKey(PriorityKey, false);
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
@@ -68,11 +70,11 @@ namespace MileRex.Tests
             };
         }
 
-        private static void Store(string name, AutoChartScheduleInfo schedule)
+        private static void Store(string name, AutoChartScheduleInfo schedule, DataObject data = null)
         {
             schedule.CurrentFileName = StartedService.Folder + "/" + name + ".xml";
             using (Stream file = File.Create(schedule.CurrentFileName))
-                new XmlSerializer(typeof(FENROTORSerialize)).Serialize(file, new FENROTORSerialize { DataObjectValue = new DataObject(), AutoChartSchedule = schedule });
+                new XmlSerializer(typeof(FENROTORSerialize)).Serialize(file, new FENROTORSerialize { DataObjectValue = data ?? new DataObject(), AutoChartSchedule = schedule });
         }
 
         private static AutoChartScheduleInfo Stored(string name)
@@ -120,7 +122,9 @@ namespace MileRex.Tests
             DateTime now = DateTime.Now;
             string past = now.AddDays(-1).ToString("yyyyMMdd HHmmss");
             Store("MileRexTestHourly", new AutoChartScheduleInfo { UpdateType = "Hourly", HourlyTime = 30, DailyTime = past });
-            Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true });
+            string pictures = Path.Combine(Path.GetTempPath(), "MileRexTestDaily");
+            Directory.CreateDirectory(pictures);
+            Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true, ImageSavePath = pictures, ImageName = "Daily", ImageWidth = 800, ImageHeight = 500, FixedFileName = true }, ChartTests.Request("ClsUniqueUserChart", ""));
             Store("MileRexTestMonthly", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = past, M_CheckValue = "Day", M_Date = now.Day });
             Store("MileRexTestBroken", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "soon" });
 
@@ -130,6 +134,8 @@ namespace MileRex.Tests
 
             Assert.StartsWith(now.AddMinutes(30).ToString("yyyyMMdd HH"), Stored("MileRexTestHourly").DailyTime);
             Assert.StartsWith(now.AddDays(1).ToString("yyyyMMdd"), Stored("MileRexTestDaily").DailyTime);
+            Assert.True(File.Exists(Path.Combine(pictures, "Daily.png")));
+            Directory.Delete(pictures, true);
             Assert.StartsWith(now.AddMonths(1).ToString("yyyyMMdd"), Stored("MileRexTestMonthly").MonthlyTime);
             Assert.Single(StartedService.Files("MileRexTestBroken.disabled"));
             string log = Directory.GetFiles(StartedService.Folder + "/Logs", "ErrorLog_*.txt").Select(File.ReadAllText).Aggregate("", string.Concat);

@@ -5,36 +5,34 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using System.Data;
+using Xceed.Chart;
+using Xceed.Chart.Core;
 using SoldeVo;
 using Xunit;
 
 namespace MileRex.Tests
 {
-    /// <summary>Runs the Chart Service stand-in (stubs/ChartService) on its sample data for the chart tests.</summary>
-    public sealed class ChartServiceProcess : IDisposable
+    /// <summary>Starts the Chart Service stand-in (stubs/ChartService) on its sample data.</summary>
+    public static class ChartServiceProcess
     {
-        private readonly Process process;
-
-        public ChartServiceProcess()
+        public static Process Start()
         {
-            string exe = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "../../../../../stubs/ChartService/bin/Debug/net48/FENROTOR FlexReport Chart Service.exe");
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) });
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ChartService/bin/Debug/net48/FENROTOR FlexReport Chart Service.exe"));
+            Process process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe) });
             for (int i = 0; i < 100; i++)
             {
-                try { new TcpClient("127.0.0.1", 8731).Close(); return; }
+                try { new TcpClient("127.0.0.1", 8731).Close(); break; }
                 catch (SocketException) { Thread.Sleep(200); }
             }
-        }
-
-        public void Dispose()
-        {
-            process.Kill();
+            return process;
         }
     }
 
     [Collection("Service")]
-    public class ChartTests : IClassFixture<ChartServiceProcess>
+    public class ChartTests
     {
         private readonly StartedService svc;
 
@@ -44,7 +42,7 @@ namespace MileRex.Tests
         }
 
         /// <summary>A client's request: every text member set ("" where unused), then the chart's own choices.</summary>
-        private static DataObject Request(string chartClass, string choices)
+        internal static DataObject Request(string chartClass, string choices)
         {
             DataObject request = new DataObject();
             foreach (PropertyInfo member in typeof(DataObject).GetProperties().Where(p => p.PropertyType == typeof(string)))
@@ -108,6 +106,63 @@ namespace MileRex.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void FilterWithNoDataWritesTheNoDataText()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MileRexCharts", "NoData");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                svc.Client.CreateAutoChart(Request("ClsUniqueUserChart", "AppName=SIM_SOLVER;ServerName=LICSRV01"), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Empty", ImageWidth = 800, ImageHeight = 500 });
+
+                Assert.Empty(Directory.GetFiles(folder, "*.png"));
+                Assert.StartsWith("There is no data based on this Filter", File.ReadAllText(Path.Combine(folder, "Empty.txt")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ScheduleWithSendMailMailsThePicture()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MileRexCharts", "Mail");
+            Directory.CreateDirectory(folder);
+            StringBuilder received = new StringBuilder();
+            Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:25") { UseShellExecute = false, RedirectStandardOutput = true });
+            smtp.OutputDataReceived += (sender, line) => { lock (received) received.AppendLine(line.Data); };
+            smtp.BeginOutputReadLine();
+            try
+            {
+                Thread.Sleep(2000);
+                svc.Client.CreateAutoChart(Request("ClsUniqueUserChart", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Mailed", ImageWidth = 800, ImageHeight = 500, FixedFileName = true, SendMail = true, SendMailTo = "ops@example.com", MailSubject = "Unique users", MailContent = "The chart." });
+
+                for (int i = 0; i < 20 && !received.ToString().Contains("Mailed.png"); i++)
+                    Thread.Sleep(500);
+                Assert.Contains("Subject: Unique users", received.ToString());
+                Assert.Contains("attachment; filename=Mailed.png", received.ToString());
+            }
+            finally
+            {
+                smtp.Kill();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ContinuousChartDrawsTheUsedLicencesOfTheData()
+        {
+            ChartControl[] charts = new ClsContinuous().ContinuousChart(Request("ClsContinuous", ""), new AutoChartScheduleInfo { ImageSavePath = Path.GetTempPath() + "MileRexMissing", ImageName = "x" });
+
+            // The table the service returned, as the chart keeps it for export.
+            DataTable returned = Global.dtExportData[0];
+            XYScatterSeries used = charts[0].Charts[0].Series.OfType<XYScatterSeries>().Single(series => series.Name == "Used Licenses");
+            Assert.NotEmpty(returned.Rows);
+            foreach (DataRow row in returned.Rows)
+                Assert.Equal(Convert.ToInt32(row["UsedLic"]), Convert.ToInt32(used.Values[used.XValues.IndexOf(Convert.ToDateTime(row["dtDateTime"]).ToOADate())]));
         }
 
         private const string Hours = "GroupName=Features;HoursFeature=true;CHoursFeatures=CAD_DESIGN;CHoursFeaturesDec=CAD_DESIGN;MultipleInOne=Not In Use;HoursUsedCmbSelectedString=All";
