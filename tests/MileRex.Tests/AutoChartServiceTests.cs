@@ -143,6 +143,22 @@ namespace MileRex.Tests
         }
 
         [Fact]
+        public void RunSetsTheDateRangeFromMonthWeekOrPreset()
+        {
+            DataObject month = new DataObject { BMonthChecked = true, FromDate = new DateTime(2026, 12, 15, 10, 30, 0) };
+            DataObject week = new DataObject { BWeekChecked = true, FromDate = new DateTime(2026, 12, 16, 10, 30, 0) };
+            DataObject lastMonth = new DataObject { BPresetChecked = true, PresetValueSelectedIndex = 2 };
+
+            foreach (DataObject request in new[] { month, week, lastMonth })
+                new MyAutoService().CreateAutoChart(request, new AutoChartScheduleInfo());
+
+            Assert.Equal(new[] { new DateTime(2026, 12, 1), new DateTime(2027, 1, 1) }, new[] { month.FromDate, month.ToDate });
+            Assert.Equal(new[] { new DateTime(2026, 12, 13), new DateTime(2026, 12, 20) }, new[] { week.FromDate, week.ToDate });
+            DateTime first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(-1);
+            Assert.Equal(new[] { first, first.AddMonths(1) }, new[] { lastMonth.FromDate, lastMonth.ToDate });
+        }
+
+        [Fact]
         public void CreateAutoChartDispatchesAtOnceAndRecordsAFailure()
         {
             svc.Client.CreateAutoChart(new DataObject { ChartClsToCall = "ClsContinuousMultiInOneAndMultiple" }, new AutoChartScheduleInfo());
