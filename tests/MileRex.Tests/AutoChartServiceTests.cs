@@ -11,6 +11,7 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using MileRex;
 using SoldeVo;
+using Tests;
 using Xunit;
 
 namespace MileRex.Tests
@@ -124,7 +125,7 @@ namespace MileRex.Tests
             Store("MileRexTestHourly", new AutoChartScheduleInfo { UpdateType = "Hourly", HourlyTime = 30, DailyTime = past });
             string pictures = Path.Combine(Path.GetTempPath(), "MileRexTestDaily");
             Directory.CreateDirectory(pictures);
-            Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true, ImageSavePath = pictures, ImageName = "Daily", ImageWidth = 800, ImageHeight = 500, FixedFileName = true }, ChartTests.Request("ClsUniqueUserChart", ""));
+            Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true, ImageSavePath = pictures, ImageName = "Daily", ImageWidth = 800, ImageHeight = 500, FixedFileName = true }, ChartRequest.For("ClsUniqueUserChart", ""));
             Store("MileRexTestMonthly", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = past, M_CheckValue = "Day", M_Date = now.Day });
             Store("MileRexTestBroken", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "soon" });
 

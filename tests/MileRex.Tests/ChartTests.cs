@@ -1,9 +1,7 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -11,6 +9,7 @@ using System.Data;
 using Xceed.Chart;
 using Xceed.Chart.Core;
 using SoldeVo;
+using Tests;
 using Xunit;
 
 namespace MileRex.Tests
@@ -41,35 +40,6 @@ namespace MileRex.Tests
             this.svc = svc;
         }
 
-        /// <summary>A client's request: every text member set ("" where unused), then the chart's own choices.</summary>
-        internal static DataObject Request(string chartClass, string choices)
-        {
-            DataObject request = new DataObject();
-            foreach (PropertyInfo member in typeof(DataObject).GetProperties().Where(p => p.PropertyType == typeof(string)))
-                member.SetValue(request, "");
-            request.ChartClsToCall = chartClass;
-            request.SelectedTabName = "FeatureServer";
-            request.AppName = request.AppNameDesc = "CAD_DESIGN";
-            request.ServerName = request.ServerNameDesc = "LICSRV02";
-            request.AppNameList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
-            request.AppNameDescList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
-            request.FromDate = new DateTime(2026, 12, 7);
-            request.ToDate = new DateTime(2026, 12, 10);
-            request.TimeFrame = "00:00-23:59";
-            request.StrInterval = "60";
-            request.WeekDays = "1,2,3,4,5,6,7";
-            request.ChartType = "FromTo";
-            request.BFromToChecked = true;
-            request.StrChartType = "Line";
-            foreach (string choice in choices.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                PropertyInfo member = typeof(DataObject).GetProperty(choice.Split('=')[0]);
-                string value = choice.Split('=')[1];
-                member.SetValue(request, member.PropertyType == typeof(ArrayList) ? new ArrayList(value.Split(',')) : Convert.ChangeType(value, member.PropertyType));
-            }
-            return request;
-        }
-
         [Theory]
         [InlineData("ClsContinuous", "")]
         [InlineData("ClsContinuousMultiInOneAndMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
@@ -98,7 +68,7 @@ namespace MileRex.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                svc.Client.CreateAutoChart(Request(chartClass, choices), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = chartClass, ImageWidth = 800, ImageHeight = 500 });
+                svc.Client.CreateAutoChart(ChartRequest.For(chartClass, choices), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = chartClass, ImageWidth = 800, ImageHeight = 500 });
 
                 Assert.NotEmpty(Directory.GetFiles(folder, "*.png"));
             }
@@ -115,7 +85,7 @@ namespace MileRex.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                svc.Client.CreateAutoChart(Request("ClsUniqueUserChart", "AppName=SIM_SOLVER;ServerName=LICSRV01"), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Empty", ImageWidth = 800, ImageHeight = 500 });
+                svc.Client.CreateAutoChart(ChartRequest.For("ClsUniqueUserChart", "AppName=SIM_SOLVER;ServerName=LICSRV01"), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Empty", ImageWidth = 800, ImageHeight = 500 });
 
                 Assert.Empty(Directory.GetFiles(folder, "*.png"));
                 Assert.StartsWith("There is no data based on this Filter", File.ReadAllText(Path.Combine(folder, "Empty.txt")));
@@ -138,7 +108,7 @@ namespace MileRex.Tests
             try
             {
                 Thread.Sleep(2000);
-                svc.Client.CreateAutoChart(Request("ClsUniqueUserChart", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Mailed", ImageWidth = 800, ImageHeight = 500, FixedFileName = true, SendMail = true, SendMailTo = "ops@example.com", MailSubject = "Unique users", MailContent = "The chart." });
+                svc.Client.CreateAutoChart(ChartRequest.For("ClsUniqueUserChart", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Mailed", ImageWidth = 800, ImageHeight = 500, FixedFileName = true, SendMail = true, SendMailTo = "ops@example.com", MailSubject = "Unique users", MailContent = "The chart." });
 
                 for (int i = 0; i < 20 && !received.ToString().Contains("Mailed.png"); i++)
                     Thread.Sleep(500);
@@ -155,7 +125,7 @@ namespace MileRex.Tests
         [Fact]
         public void ContinuousChartDrawsTheUsedLicencesOfTheData()
         {
-            ChartControl[] charts = new ClsContinuous().ContinuousChart(Request("ClsContinuous", ""), new AutoChartScheduleInfo { ImageSavePath = Path.GetTempPath() + "MileRexMissing", ImageName = "x" });
+            ChartControl[] charts = new ClsContinuous().ContinuousChart(ChartRequest.For("ClsContinuous", ""), new AutoChartScheduleInfo { ImageSavePath = Path.GetTempPath() + "MileRexMissing", ImageName = "x" });
 
             // The table the service returned, as the chart keeps it for export.
             DataTable returned = Global.dtExportData[0];
@@ -174,7 +144,7 @@ namespace MileRex.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                svc.Client.CreateAutoChart(Request("ClsDetailedListReport", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "List", FixedFileName = true });
+                svc.Client.CreateAutoChart(ChartRequest.For("ClsDetailedListReport", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "List", FixedFileName = true });
 
                 Assert.True(File.Exists(Path.Combine(folder, "List.xlsx")));
             }

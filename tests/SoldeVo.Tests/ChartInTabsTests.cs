@@ -1,11 +1,10 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.ServiceModel;
 using Xceed.Chart;
 using Xceed.Chart.Core;
+using Tests;
 using Xunit;
 using TabControl = DevComponents.DotNetBar.TabControl;
 
@@ -27,23 +26,7 @@ namespace SoldeVo.Tests
             {
                 TabControl tabs = new TabControl();
                 tabs.CreateTab("Chart");
-                DataObject request = new DataObject();
-                foreach (PropertyInfo member in typeof(DataObject).GetProperties().Where(p => p.PropertyType == typeof(string)))
-                    member.SetValue(request, "");
-                request.SelectedTabName = "FeatureServer";
-                request.GroupName = "Servers - Features";
-                request.AppName = request.AppNameDesc = "CAD_DESIGN";
-                request.ServerName = request.ServerNameDesc = "LICSRV02";
-                request.AppNameList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
-                request.AppNameDescList = new ArrayList { "CAD_DESIGN", "SIM_SOLVER" };
-                request.FromDate = new DateTime(2026, 12, 7);
-                request.ToDate = new DateTime(2026, 12, 10);
-                request.TimeFrame = "00:00-23:59";
-                request.StrInterval = "60";
-                request.WeekDays = "1,2,3,4,5,6,7";
-                request.ChartType = "FromTo";
-                request.BFromToChecked = true;
-                request.StrChartType = "Line";
+                DataObject request = ChartRequest.For("", "GroupName=Servers - Features");
                 request.tabControl = tabs;
 
                 ChartControl[] charts = new ClsContinuousMultiple().MultipleContinuousChart(request);
