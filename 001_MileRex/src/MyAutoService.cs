@@ -558,10 +558,10 @@ using System.Linq;
 
                                         if (objscadule.M_CheckValue.Equals("Day"))//Day
                                         {
-                                            // A monthly "Day" run fires only when the stored
-                                            // date's day number equals M_Date. If M_Date is 31, a
-                                            // month with only 30 days is skipped for that month.
-                                            if (dtnow.Day.Equals(objscadule.M_Date))
+                                            // A monthly "Day" run fires only when today's day
+                                            // number equals M_Date. If M_Date is 31, a month with
+                                            // only 30 days is skipped for that month.
+                                            if (DateTime.Now.Day.Equals(objscadule.M_Date))
                                             {
 
                                                 double dtp = dtnow.ToOADate();

@@ -127,17 +127,22 @@ namespace MileRex.Tests
             Directory.CreateDirectory(pictures);
             Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true, ImageSavePath = pictures, ImageName = "Daily", ImageWidth = 800, ImageHeight = 500, FixedFileName = true }, ChartRequest.For("ClsUniqueUserChart", ""));
             Store("MileRexTestMonthly", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = past, M_CheckValue = "Day", M_Date = now.Day });
+            Store("MileRexTestMonthlyThe", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = now.AddMonths(1).ToString("yyyyMMdd HHmmss"), M_CheckValue = "The", M_Selected_Day = now.DayOfWeek.ToString(), M_Selected_Week = "First" });
+            string later = now.AddDays(40).ToString("yyyyMMdd HHmmss");
+            Store("MileRexTestMonthlyLater", new AutoChartScheduleInfo { UpdateType = "Monthly", MonthlyTime = later, M_CheckValue = "Day", M_Date = now.AddDays(40).Day });
             Store("MileRexTestBroken", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "soon" });
 
             svc.Client.StartAutoChartService();
             for (int i = 0; i < 40 && File.ReadAllText(StartedService.Folder + "/MileRexTestMonthly.xml").Contains(past); i++)
                 Thread.Sleep(500);
+            Thread.Sleep(1000);
 
             Assert.StartsWith(now.AddMinutes(30).ToString("yyyyMMdd HH"), Stored("MileRexTestHourly").DailyTime);
             Assert.StartsWith(now.AddDays(1).ToString("yyyyMMdd"), Stored("MileRexTestDaily").DailyTime);
             Assert.True(File.Exists(Path.Combine(pictures, "Daily.png")));
             Directory.Delete(pictures, true);
             Assert.StartsWith(now.AddMonths(1).ToString("yyyyMMdd"), Stored("MileRexTestMonthly").MonthlyTime);
+            Assert.Equal(later, Stored("MileRexTestMonthlyLater").MonthlyTime);
             Assert.Single(StartedService.Files("MileRexTestBroken.disabled"));
             string log = Directory.GetFiles(StartedService.Folder + "/Logs", "ErrorLog_*.txt").Select(File.ReadAllText).Aggregate("", string.Concat);
             Assert.Contains("DailyReport", log);
