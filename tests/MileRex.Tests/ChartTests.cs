@@ -105,15 +105,16 @@ namespace MileRex.Tests
             Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:25") { UseShellExecute = false, RedirectStandardOutput = true });
             smtp.OutputDataReceived += (sender, line) => { lock (received) received.AppendLine(line.Data); };
             smtp.BeginOutputReadLine();
+            Func<string> text = () => { lock (received) return received.ToString(); };
             try
             {
                 Thread.Sleep(2000);
                 svc.Client.CreateAutoChart(ChartRequest.For("ClsUniqueUserChart", ""), new AutoChartScheduleInfo { ImageSavePath = folder, ImageName = "Mailed", ImageWidth = 800, ImageHeight = 500, FixedFileName = true, SendMail = true, SendMailTo = "ops@example.com", MailSubject = "Unique users", MailContent = "The chart." });
 
-                for (int i = 0; i < 20 && !received.ToString().Contains("Mailed.png"); i++)
+                for (int i = 0; i < 20 && !text().Contains("Mailed.png"); i++)
                     Thread.Sleep(500);
-                Assert.Contains("Subject: Unique users", received.ToString());
-                Assert.Contains("attachment; filename=Mailed.png", received.ToString());
+                Assert.Contains("Subject: Unique users", text());
+                Assert.Contains("attachment; filename=Mailed.png", text());
             }
             finally
             {
