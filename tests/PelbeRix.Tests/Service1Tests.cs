@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SqlClient;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -7,14 +11,18 @@ using log4net;
 using log4net.Appender;
 using Microsoft.Win32;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 namespace PelbeRix.Tests
 {
     /// <summary>
     /// Starts Service1 as mono-service does (OnStart), with its registry values in Mono's file store
     /// and its log in the MemoryAppender of this project's App.config, which also names the default
-    /// database.
+    /// database. Each start leaves its worker running, so the pass test runs first (the tests run
+    /// in name order): a worker started before it would sample at the same time as its own.
     /// </summary>
+    [TestCaseOrderer("PelbeRix.Tests.ByName", "PelbeRix.Tests")]
     public class Service1Tests
     {
         private const string ServiceKey = @"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\";
@@ -37,19 +45,40 @@ namespace PelbeRix.Tests
         }
 
         [Fact]
-        public void PassAfterTheStartDelayReachesTheDatabaseAndLogsTheFailure()
+        public void PassAfterTheStartDelaySamplesTheUsageLogIntoTheTempTable()
         {
+            string database = Path.Combine(Path.GetTempPath(), "PelbeRixSampling.db");
+            File.Delete(database);
+            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SqlServer/sqlserver.py"));
+            Process sqlServer = Process.Start(new ProcessStartInfo("/usr/bin/python3", "\"" + script + "\" \"" + database + "\"") { UseShellExecute = false });
             Registry.LocalMachine.CreateSubKey(ServiceKey + "FirstSampling").SetValue("iFirstSampling", 1);
             Registry.LocalMachine.CreateSubKey(ServiceKey + "PrecisionMinute").SetValue("PrecisionMinute", 15);
             try
             {
-                // The worker's own two-minute wait comes first; nothing is listening for SQL Server.
+                // The worker's own two-minute wait comes first.
                 Start();
-                Assert.True(WaitForLog("<<CallService_DoWork>> Processing", 150));
-                Assert.True(WaitForLog("<<SamplingNewRecordSql>> Outer: System.Data.SqlClient.SqlException", 60));
+                Assert.True(WaitForLog("<<SamplingNewRecordSql>> CheckPoint added", 180));
+                Assert.False(WaitForLog("<<SamplingNewRecordSql>> Outer", 0));
+                var rows = new List<string>();
+                using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["ConnectionStringServer"].ConnectionString))
+                {
+                    connection.Open();
+                    using (var reader = new SqlCommand("select UserName, DateField, LingerValue, Licenses, ID from UserDetailedLogTemp order by ID, DateField", connection).ExecuteReader())
+                        while (reader.Read()) rows.Add(string.Format("{0} {1:yyyy-MM-dd HH:mm} {2} {3} {4}", reader[0], reader[1], reader[2], reader[3], reader[4]));
+                }
+                // stubs/SqlServer/sample-data.sql with precision 15: each checkout snapped down to
+                // the grid, one row per step strictly before its check-in.
+                Assert.Equal(new[]
+                {
+                    "dave 2026-12-07 23:45 0 1 0", "dave 2026-12-08 00:00 0 1 0", "dave 2026-12-08 00:15 0 1 0",
+                    "alice 2026-12-08 10:45 0 1 1", "alice 2026-12-08 11:00 0 1 1", "alice 2026-12-08 11:15 0 1 1",
+                    "bob 2026-12-08 09:00 0 1 2", "bob 2026-12-08 09:15 0 1 2", "bob 2026-12-08 09:30 0 1 2", "bob 2026-12-08 09:45 0 1 2",
+                    "carol 2026-12-08 13:00 1 2 3", "carol 2026-12-08 13:15 1 2 3", "carol 2026-12-08 13:30 1 2 3",
+                }, rows);
             }
             finally
             {
+                sqlServer.Kill();
                 Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "FirstSampling", false);
                 Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "PrecisionMinute", false);
             }
@@ -71,6 +100,14 @@ namespace PelbeRix.Tests
                 if (log.GetEvents().Any(e => e.RenderedMessage.StartsWith(start))) return true;
                 if (DateTime.Now > end) return false;
             }
+        }
+    }
+
+    public class ByName : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(testCase => testCase.TestMethod.Method.Name);
         }
     }
 }
