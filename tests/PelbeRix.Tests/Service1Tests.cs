@@ -103,6 +103,7 @@ namespace PelbeRix.Tests
         }
     }
 
+    /// <summary>Runs a test class's tests in the order of their names.</summary>
     public class ByName : ITestCaseOrderer
     {
         public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
