@@ -11,3 +11,12 @@ create table tblUserDetailedLogPrev (ServerName nvarchar(100), UserName nvarchar
     CheckedOutDate datetime, DateField datetime, lingerDate datetime, LicHandle int, Licenses int);
 create table UserDetailedLogTemp (ServerName nvarchar(100), UserName nvarchar(100), UserHost nvarchar(100), AppName nvarchar(100),
     DateField datetime, LingerValue int, Licenses int, ID int);
+-- SQL Server's catalogue as the Service Configurator (003_JalroLio) reads it: the databases (the
+-- system ones at dbid 1-4, then this one under the name 002_PelbeRix/App.config gives it), the user
+-- tables (names compared without regard to case) and the login's rights on the database, which
+-- fn_my_permissions(NULL, 'DATABASE') reads.
+create view sysdatabases (dbid, name) as values (1, 'master'), (2, 'tempdb'), (3, 'model'), (4, 'msdb'), (5, 'FENROTORFlexReport');
+create table fn_my_permissions (entity_name nvarchar(128), subentity_name nvarchar(128), permission_name nvarchar(128));
+insert into fn_my_permissions values ('database', '', 'SELECT'), ('database', '', 'INSERT'), ('database', '', 'UPDATE'), ('database', '', 'DELETE');
+create view sysobjects as select name collate nocase as name, 'U' collate nocase as xtype from sqlite_master
+    where type = 'table' and name <> 'fn_my_permissions';

@@ -1,11 +1,12 @@
 #!/usr/bin/env python3
 # Stands in for Microsoft SQL Server, which the Sampling service (002_PelbeRix Service1,
-# SamplingNewRecordSql) reaches through Mono's System.Data.SqlClient at server=127.0.0.1.
-# It speaks TDS 7.4 on 127.0.0.1:1433 and serves only what that client sends for the pass:
-# pre-login without encryption, a SQL-authentication login, SQL batches and SqlBulkCopy's bulk
-# load. The statements run in SQLite, in the database file named by the first argument
-# (default flexreport.db in the working folder), made from schema.sql and sample-data.sql
-# beside this file when the file does not exist yet.
+# SamplingNewRecordSql) and the Service Configurator's database buttons (003_JalroLio) reach
+# through Mono's System.Data.SqlClient at server=127.0.0.1. It speaks TDS 7.4 on 127.0.0.1:1433
+# and serves only what that client sends for them: pre-login without encryption, a
+# SQL-authentication login, SQL batches and SqlBulkCopy's bulk load. The statements run in
+# SQLite, in the database file named by the first argument (default flexreport.db in the working
+# folder), made from schema.sql and sample-data.sql beside this file when the file does not exist
+# yet.
 #
 #     python3 sqlserver.py [database-file]
 import datetime
@@ -45,8 +46,12 @@ def datepart(part, value):
 
 
 def translate(statement):
-    """T-SQL functions that SQLite lacks or spells otherwise: the date part becomes a string."""
+    """T-SQL that SQLite lacks or spells otherwise: the date part becomes a string, the schema dbo
+    and an index's kind and included columns go, and fn_my_permissions is read from its table."""
     statement = re.sub(r"\b(dateadd|datepart)\s*\(\s*(\w+)\s*,", r"\1('\2',", statement, flags=re.I)
+    statement = re.sub(r"\[?\bdbo\]?\.", "", statement, flags=re.I)
+    statement = re.sub(r"\bNONCLUSTERED\s+|\s*\bINCLUDE\s*\([^)]*\)", "", statement, flags=re.I)
+    statement = re.sub(r"\bfn_my_permissions\s*\([^)]*\)", "fn_my_permissions", statement, flags=re.I)
     statement = re.sub(r"\bIsNull\s*\(", "ifnull(", statement, flags=re.I)
     return re.sub(r"@@trancount", "0", statement, flags=re.I)
 
@@ -292,5 +297,6 @@ class Server(socketserver.ThreadingTCPServer):
 
 if __name__ == "__main__":
     database = open_database(sys.argv[1] if len(sys.argv) > 1 else "flexreport.db")
+    server = Server(("127.0.0.1", 1433), Session)
     log("SQL Server stand-in on 127.0.0.1:1433")
-    Server(("127.0.0.1", 1433), Session).serve_forever()
+    server.serve_forever()

@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Microsoft.Win32;
 using UpdateConfig;
 using Xunit;
 
@@ -57,10 +62,134 @@ namespace JalroLio.Tests
             return doc.SelectSingleNode(xpath).InnerText;
         }
 
+        /// <summary>The base directory with the one trailing separator that a started program's has.</summary>
+        private static readonly string Folder = Path.GetFullPath(Dir + Path.DirectorySeparatorChar);
+        private static readonly string Root = Path.GetFullPath(Folder + "../../../../../");
+        private const string ServiceKey = @"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\";
+
         public void Dispose()
         {
             foreach (string file in new[] { Chart, Sampling, AutoChart, Configurator })
+            {
                 File.Delete(Dir + file);
+                File.Delete(Folder + file);
+            }
+            Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "Configured", false);
+            Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "ServicePriority", false);
+        }
+
+        /// <summary>
+        /// The configs as the projects ship them, beside the configurator as an installed product keeps
+        /// them, and the SQL Server stand-in started on a new database file of its sample data.
+        /// </summary>
+        private static Process Install()
+        {
+            File.Copy(Root + "stubs/ChartService/App.config", Folder + Chart, true);
+            File.Copy(Root + "002_PelbeRix/App.config", Folder + Sampling, true);
+            File.Copy(Root + "001_MileRex/App.config", Folder + AutoChart, true);
+            File.Copy(Root + "003_JalroLio/App.config", Folder + Configurator, true);
+            string database = Path.Combine(Path.GetTempPath(), "JalroLioConfigurator.db");
+            File.Delete(database);
+            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "\"" + Root + "stubs/SqlServer/sqlserver.py\" \"" + database + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            // Its first line says that it listens; each later one, a message it received.
+            ManualResetEventSlim listening = new ManualResetEventSlim();
+            server.OutputDataReceived += (s, e) => listening.Set();
+            server.BeginOutputReadLine();
+            Assert.True(listening.Wait(TimeSpan.FromSeconds(30)), "the SQL Server stand-in did not start");
+            return server;
+        }
+
+        private static void Stop(Process server)
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+
+        /// <summary>The first column of each row of a query run on the stand-in.</summary>
+        private static List<string> Query(string sql)
+        {
+            List<string> rows = new List<string>();
+            using (SqlConnection connection = new SqlConnection("server=127.0.0.1;Initial Catalog=FENROTORFlexReport;User ID=sa;Password=;"))
+            {
+                connection.Open();
+                using (SqlDataReader reader = new SqlCommand(sql, connection).ExecuteReader())
+                    while (reader.Read()) rows.Add(Convert.ToString(reader[0]));
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Makes the form on a UI thread by its constructor (its load, which checks the licence, does not
+        /// run), takes the steps there, and returns the text of each message box shown, each closed as OK
+        /// closes it, and in <paramref name="read"/> what the steps read back. This runs in an application
+        /// domain whose base directory ends in a separator, as a started program's does (the test host's
+        /// does not); Mono's registry there is its own until written out, so the steps read it there.
+        /// </summary>
+        private static List<string> OnForm(Func<UpdateAppConfig, object> steps, out object read)
+        {
+            AppDomain domain = AppDomain.CreateDomain("Configurator", null, new AppDomainSetup { ApplicationBase = Folder });
+            try
+            {
+                domain.SetData("steps", steps);
+                domain.DoCallBack(RunSteps);
+                Assert.Null(domain.GetData("failure"));
+                read = domain.GetData("read");
+                return (List<string>)domain.GetData("shown");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void RunSteps()
+        {
+            List<string> shown = new List<string>();
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    using (UpdateAppConfig form = new UpdateAppConfig())
+                    using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 300 })
+                    {
+                        ok.Tick += (s, e) =>
+                        {
+                            // Mono's message box draws its text itself and keeps it in msgbox_text.
+                            foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                            {
+                                shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                                box.Close();
+                            }
+                        };
+                        ok.Start();
+                        AppDomain.CurrentDomain.SetData("read", ((Func<UpdateAppConfig, object>)AppDomain.CurrentDomain.GetData("steps"))(form));
+                    }
+                }
+                catch (Exception e)
+                {
+                    AppDomain.CurrentDomain.SetData("failure", e.ToString());
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            if (!ui.Join(TimeSpan.FromSeconds(120)))
+                AppDomain.CurrentDomain.SetData("failure", "the steps did not end");
+            AppDomain.CurrentDomain.SetData("shown", shown);
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Clicks a control of the form as the mouse does: its Click event runs the handler that the designer hooked.</summary>
+        private static void Click(Form form, string name)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Control>(form, name), new object[] { EventArgs.Empty });
         }
 
         [Fact]
@@ -117,6 +246,87 @@ namespace JalroLio.Tests
 
             Assert.False(new UpdateConfigClass().SetClientValue("host:8731"));
             Assert.Equal("http://old:1/Service", Value(Chart, "//appSettings/add[@key='ChartInfoURL']/@value"));
+        }
+
+        [Fact]
+        public void Configure_SqlServer_CreatesTheIntervalTableAndIndexesAndWritesThePriority()
+        {
+            Process server = Install();
+            try
+            {
+                object priority;
+                List<string> shown = OnForm(form =>
+                {
+                    Click(form, "optSQL");
+                    Find<ComboBox>(form, "cmbInterval").SelectedIndex = 3;
+                    Find<ComboBox>(form, "cmbProcessPriority").SelectedIndex = 1;
+                    Click(form, "btnConfigure");
+                    return Registry.LocalMachine.OpenSubKey(ServiceKey + "ServicePriority").GetValue("iProcPriority");
+                }, out priority);
+
+                Assert.Equal(new[]
+                {
+                    "This can take several minutes (depending on database size) if non-existing indexes need to be created in the database.",
+                    "FENROTOR FlexReport Chart Service: Configured Successfully. Currently Running On Port: 8731\nFENROTOR FlexReport Auto Chart Service: Configured Successfully. Currently Running On Port: 8732",
+                }, shown);
+                Assert.Equal(1, priority);
+                Assert.Equal(new[] { "4" }, Query("select SamplingInterval from SamplingInterval"));
+                // The stand-in keeps its database in SQLite.
+                Assert.Equal(new[] { "IDIndex", "IX_UserDetailedLogTemp", "groupindex" }, Query("select name from pragma_index_list('UserDetailedLogTemp') order by name"));
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
+        public void TestDbConnection_ReportsTheLoginsMissingPermission()
+        {
+            Process server = Install();
+            try
+            {
+                object read;
+                List<string> shown = OnForm(form =>
+                {
+                    // As a Configure before it leaves it.
+                    Registry.LocalMachine.CreateSubKey(ServiceKey + "Configured").SetValue("Configure", "true");
+                    Click(form, "optSQL");
+                    Click(form, "btnTestConnection");
+                    Query("delete from fn_my_permissions where permission_name = 'DELETE'");
+                    Click(form, "btnTestConnection");
+                    return null;
+                }, out read);
+
+                Assert.Equal(new[] { "Database Connection Succeeded", "Database connection succeeded, but there is no Permission to Delete the data for this User." }, shown);
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
+        public void LoadDbNames_ListsTheUserDatabases()
+        {
+            Process server = Install();
+            try
+            {
+                object names;
+                List<string> shown = OnForm(form =>
+                {
+                    Click(form, "optSQL");
+                    Click(form, "btnConnectServer");
+                    return Find<ComboBox>(form, "cmbDBName").Items.Cast<object>().Select(Convert.ToString).ToArray();
+                }, out names);
+
+                Assert.Empty(shown);
+                Assert.Equal(new[] { "FENROTORFlexReport" }, names);
+            }
+            finally
+            {
+                Stop(server);
+            }
         }
 
         [Fact]

@@ -541,6 +541,7 @@ namespace UpdateConfig
                                 // point.
                                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\Configured");
                                 key.SetValue(@"Configure", @"true");                                
+                                Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\ServicePriority").SetValue(@"iProcPriority", iProcPriority);
                             }
                             catch
                             {
