@@ -74,8 +74,8 @@ namespace JalroLio.Tests
                 File.Delete(Dir + file);
                 File.Delete(Folder + file);
             }
-            Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "Configured", false);
-            Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + "ServicePriority", false);
+            foreach (string key in new[] { "Configured", "ServicePriority", "PrecisionValue", "PrecisionMinute", "FirstSampling" })
+                Registry.LocalMachine.DeleteSubKeyTree(ServiceKey + key, false);
         }
 
         /// <summary>
@@ -326,6 +326,49 @@ namespace JalroLio.Tests
             finally
             {
                 Stop(server);
+            }
+        }
+
+        [Fact]
+        public void StartServices_RunsTheTickedChartServiceFromItsImagePathAndSetsItAutomatic()
+        {
+            const string service = @"SYSTEM\CurrentControlSet\Services\FENROTOR FlexReport Chart Service";
+            File.Copy(Root + "003_JalroLio/App.config", Folder + Configurator, true);
+            try
+            {
+                object start;
+                List<string> shown = OnForm(form =>
+                {
+                    // As an installer registers the service and a Configure before it leaves it.
+                    string dir = Root + "stubs/ChartService/bin/Debug/net48";
+                    Registry.LocalMachine.CreateSubKey(service).SetValue("ImagePath", "cd \"" + dir + "\" && mono \"" + dir + "/FENROTOR FlexReport Chart Service.exe\"");
+                    Registry.LocalMachine.CreateSubKey(ServiceKey + "Configured").SetValue("Configure", "true");
+                    Find<CheckBox>(form, "chkFENROTORFlexReportService").Checked = true;
+                    Find<CheckBox>(form, "chkFENROTORSamplingService").Checked = false;
+                    Find<CheckBox>(form, "chkFENROTORAutoChartService").Checked = false;
+                    Find<ComboBox>(form, "cmbInterval").SelectedIndex = 3;
+                    Click(form, "btnStartService");
+                    return Registry.LocalMachine.OpenSubKey(service).GetValue("Start");
+                }, out start);
+
+                Assert.Equal(new[] { "FENROTOR FlexReport Chart Service: Started Successfully\n\n" }, shown);
+                Assert.Equal(2, start);
+                ChartService.IMyService client = new ChannelFactory<ChartService.IMyService>(new BasicHttpBinding(), "http://127.0.0.1:8731/Service").CreateChannel();
+                string answer = null;
+                for (int i = 0; i < 60 && answer == null; i++)
+                {
+                    try { answer = client.testcontract(); }
+                    catch (CommunicationException) { Thread.Sleep(500); }
+                }
+                Assert.StartsWith("FlexReport Chart Service stand-in", answer);
+            }
+            finally
+            {
+                System.ServiceProcess.ServiceController chart = new System.ServiceProcess.ServiceController { ServiceName = "FENROTOR FlexReport Chart Service" };
+                if (chart.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                    chart.Stop();
+                chart.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                Registry.LocalMachine.DeleteSubKeyTree(service, false);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.IO;
-using System.Management;
 using System.Net;
 using System.Net.Mail;
 using System.ServiceProcess;
@@ -74,13 +73,14 @@ namespace UpdateConfig
         }
 
         /// <summary>
-        /// Sets the Windows start mode ("Automatic", "Disabled", ...) of a service through WMI.
+        /// Sets the start mode ("Automatic", "Manual", "Disabled") of a service: its Start value under the
+        /// key the service manager keeps for it, which the load reads back. A service not registered is left.
         /// </summary>
         private void ServiceStartModeUpdate(string strServiceName, string strStartMode)
         {
-            using (ManagementObject service = new ManagementObject(new ManagementPath("Win32_Service.Name='" + strServiceName + "'")))
+            using (RegistryKey service = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + strServiceName, true))
             {
-                service.InvokeMethod("ChangeStartMode", new object[] { strStartMode });
+                service?.SetValue("Start", Array.IndexOf(new[] { "Automatic", "Manual", "Disabled" }, strStartMode) + 2);
             }
         }
 
