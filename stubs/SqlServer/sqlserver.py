@@ -1,17 +1,19 @@
 #!/usr/bin/env python3
 # Stands in for Microsoft SQL Server, which the Sampling service (002_PelbeRix Service1,
 # SamplingNewRecordSql) and the Service Configurator's database buttons (003_JalroLio) reach
-# through Mono's System.Data.SqlClient at server=127.0.0.1. It speaks TDS 7.4 on 127.0.0.1:1433
+# through Mono's System.Data.SqlClient at server=127.0.0.1. It speaks TDS 7.4 on port 1433 of every
+# address (as SQL Server does, so that this machine's name reaches it too)
 # and serves only what that client sends for them: pre-login without encryption, a
 # SQL-authentication login, SQL batches and SqlBulkCopy's bulk load. The statements run in
 # SQLite, in the database file named by the first argument (default flexreport.db in the working
 # folder), made from schema.sql and sample-data.sql beside this file when the file does not exist
-# yet.
+# yet. It also answers the SQL Server Browser's broadcast request on UDP 1434 for this machine.
 #
 #     python3 sqlserver.py [database-file]
 import datetime
 import os
 import re
+import socket
 import socketserver
 import sqlite3
 import struct
@@ -295,8 +297,22 @@ class Server(socketserver.ThreadingTCPServer):
     daemon_threads = True
 
 
+class Browser(socketserver.BaseRequestHandler):
+    """The SQL Server Browser's part of SSRP (MC-SQLR): a broadcast CLNT_BCAST_EX (0x02) gets an SVR_RESP (0x05, the
+    length, then name;value; pairs ending in ;;) with this machine's one instance, the default one on tcp 1433."""
+
+    def handle(self):
+        data, sock = self.request
+        if data[:1] == b"\x02":
+            log("CLNT_BCAST_EX from", self.client_address[0])
+            answer = ("ServerName;%s;InstanceName;MSSQLSERVER;IsClustered;No;Version;16.0.0.0;tcp;1433;;" % socket.gethostname()).encode()
+            sock.sendto(struct.pack("<BH", 0x05, len(answer)) + answer, self.client_address)
+
+
 if __name__ == "__main__":
     database = open_database(sys.argv[1] if len(sys.argv) > 1 else "flexreport.db")
-    server = Server(("127.0.0.1", 1433), Session)
-    log("SQL Server stand-in on 127.0.0.1:1433")
+    server = Server(("", 1433), Session)
+    browser = socketserver.UDPServer(("", 1434), Browser)
+    threading.Thread(target=browser.serve_forever, daemon=True).start()
+    log("SQL Server stand-in on TCP 1433, its Browser on UDP 1434")
     server.serve_forever()

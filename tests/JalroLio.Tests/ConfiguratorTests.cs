@@ -307,21 +307,23 @@ namespace JalroLio.Tests
         }
 
         [Fact]
-        public void LoadDbNames_ListsTheUserDatabases()
+        public void LoadSqlServers_ListsTheServerThatAnswersTheBrowse_ItsDatabasesLoadByThatName()
         {
             Process server = Install();
             try
             {
-                object names;
+                object lists;
                 List<string> shown = OnForm(form =>
                 {
                     Click(form, "optSQL");
+                    Click(form, "btnRefreshServer");
+                    string[] servers = Find<ComboBox>(form, "cmbDataServer").Items.Cast<object>().Select(Convert.ToString).ToArray();
                     Click(form, "btnConnectServer");
-                    return Find<ComboBox>(form, "cmbDBName").Items.Cast<object>().Select(Convert.ToString).ToArray();
-                }, out names);
+                    return new[] { servers, Find<ComboBox>(form, "cmbDBName").Items.Cast<object>().Select(Convert.ToString).ToArray() };
+                }, out lists);
 
                 Assert.Empty(shown);
-                Assert.Equal(new[] { "FENROTORFlexReport" }, names);
+                Assert.Equal(new[] { new[] { Environment.MachineName }, new[] { "FENROTORFlexReport" } }, lists);
             }
             finally
             {
