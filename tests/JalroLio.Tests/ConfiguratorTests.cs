@@ -355,11 +355,10 @@ namespace JalroLio.Tests
 
                 Assert.Equal(new[] { "FENROTOR FlexReport Chart Service: Started Successfully\n\n" }, shown);
                 Assert.Equal(2, start);
-                ChartService.IMyService client = new ChannelFactory<ChartService.IMyService>(new BasicHttpBinding(), "http://127.0.0.1:8731/Service").CreateChannel();
                 string answer = null;
                 for (int i = 0; i < 60 && answer == null; i++)
                 {
-                    try { answer = client.testcontract(); }
+                    try { answer = new ChannelFactory<ChartService.IMyService>(new BasicHttpBinding(), "http://127.0.0.1:8731/Service").CreateChannel().testcontract(); }
                     catch (CommunicationException) { Thread.Sleep(500); }
                 }
                 Assert.StartsWith("FlexReport Chart Service stand-in", answer);
