@@ -20,9 +20,6 @@ namespace System.ServiceProcess
         StartPending = 2,
         StopPending = 3,
         Running = 4,
-        ContinuePending = 5,
-        PausePending = 6,
-        Paused = 7,
     }
 
     public class TimeoutException : SystemException
