@@ -332,9 +332,11 @@ namespace JalroLio.Tests
         }
 
         [Fact]
-        public void StartServices_RunsTheTickedChartServiceFromItsImagePathAndSetsItAutomatic()
+        public void StartServices_RunsTheTickedChartServiceFromItsImagePathAndSetsItAutomatic_StopServicesEndsItByName()
         {
             const string service = @"SYSTEM\CurrentControlSet\Services\FENROTOR FlexReport Chart Service";
+            Directory.CreateDirectory(Path.GetDirectoryName(ChartProcess));
+            File.Copy("/usr/bin/mono", ChartProcess, true);
             File.Copy(Root + "003_JalroLio/App.config", Folder + Configurator, true);
             try
             {
@@ -343,7 +345,7 @@ namespace JalroLio.Tests
                 {
                     // As an installer registers the service and a Configure before it leaves it.
                     string dir = Root + "stubs/ChartService/bin/Debug/net48";
-                    Registry.LocalMachine.CreateSubKey(service).SetValue("ImagePath", "cd \"" + dir + "\" && mono \"" + dir + "/FENROTOR FlexReport Chart Service.exe\"");
+                    Registry.LocalMachine.CreateSubKey(service).SetValue("ImagePath", "cd \"" + dir + "\" && \"" + ChartProcess + "\" \"" + dir + "/FENROTOR FlexReport Chart Service.exe\"");
                     Registry.LocalMachine.CreateSubKey(ServiceKey + "Configured").SetValue("Configure", "true");
                     Find<CheckBox>(form, "chkFENROTORFlexReportService").Checked = true;
                     Find<CheckBox>(form, "chkFENROTORSamplingService").Checked = false;
@@ -355,13 +357,13 @@ namespace JalroLio.Tests
 
                 Assert.Equal(new[] { "FENROTOR FlexReport Chart Service: Started Successfully\n\n" }, shown);
                 Assert.Equal(2, start);
-                string answer = null;
-                for (int i = 0; i < 60 && answer == null; i++)
-                {
-                    try { answer = new ChannelFactory<ChartService.IMyService>(new BasicHttpBinding(), "http://127.0.0.1:8731/Service").CreateChannel().testcontract(); }
-                    catch (CommunicationException) { Thread.Sleep(500); }
-                }
-                Assert.StartsWith("FlexReport Chart Service stand-in", answer);
+                Assert.StartsWith("FlexReport Chart Service stand-in", ChartAnswer(60));
+
+                object none;
+                shown = OnForm(form => { Click(form, "btnStopService"); return null; }, out none);
+
+                Assert.Equal(new[] { "FENROTOR FlexReport Chart: Service stopped\n\n" }, shown);
+                Assert.Null(ChartAnswer(1));
             }
             finally
             {
@@ -370,7 +372,28 @@ namespace JalroLio.Tests
                     chart.Stop();
                 chart.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 Registry.LocalMachine.DeleteSubKeyTree(service, false);
+                Directory.Delete(Path.GetDirectoryName(ChartProcess), true);
             }
+        }
+
+        /// <summary>
+        /// As an installer registers the Chart Service: a copy of Mono's runtime named as the service, in a folder
+        /// of its own, runs its exe, so that its process bears the service's name as on Windows.
+        /// </summary>
+        private static readonly string ChartProcess = Path.Combine(Path.GetTempPath(), "JalroLioChartService", "FENROTOR FlexReport Chart Service");
+
+        /// <summary>
+        /// The Chart Service stand-in's answer on 8731, tried up to <paramref name="tries"/> times half a second
+        /// apart; null when it does not answer. Each try takes a new channel, as a failed one stays faulted.
+        /// </summary>
+        private static string ChartAnswer(int tries)
+        {
+            for (int i = 0; i < tries; i++)
+            {
+                try { return new ChannelFactory<ChartService.IMyService>(new BasicHttpBinding(), "http://127.0.0.1:8731/Service").CreateChannel().testcontract(); }
+                catch (CommunicationException) { Thread.Sleep(500); }
+            }
+            return null;
         }
 
         [Fact]
