@@ -2,7 +2,7 @@
 // here have no such manager, the services run under mono-service. Only what the Service Configurator calls. A service
 // is known by the key Windows keeps for it, HKLM\SYSTEM\CurrentControlSet\Services\<ServiceName> in Mono's registry,
 // whose ImagePath holds the shell command that runs it on this machine. It runs while a process runs whose command
-// line names <ServiceName>.exe, also one started by hand. Only this machine (".") is reached.
+// line names <ServiceName>.exe, also one started by hand. The configurator reaches only this machine (".").
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -20,11 +20,6 @@ namespace System.ServiceProcess
         StartPending = 2,
         StopPending = 3,
         Running = 4,
-    }
-
-    public class TimeoutException : SystemException
-    {
-        public TimeoutException(string message) : base(message) { }
     }
 
     public class ServiceController
@@ -52,7 +47,7 @@ namespace System.ServiceProcess
         public void Start()
         {
             string imagePath;
-            using (RegistryKey key = Key())
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + ServiceName))
                 imagePath = key == null ? null : key.GetValue("ImagePath") as string;
             if (imagePath == null)
                 throw new InvalidOperationException("Service " + ServiceName + " was not found on computer '" + MachineName + "'.");
@@ -87,22 +82,9 @@ namespace System.ServiceProcess
             }
         }
 
-        private void ThisMachine()
-        {
-            if (MachineName != "." && !MachineName.Equals(Environment.MachineName, StringComparison.OrdinalIgnoreCase))
-                throw new InvalidOperationException("Cannot open Service Control Manager on computer '" + MachineName + "'.");
-        }
-
-        private RegistryKey Key()
-        {
-            ThisMachine();
-            return Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + ServiceName);
-        }
-
         /// <summary>Pid and parent pid of each process whose command line has an argument naming the service's exe.</summary>
         private List<int[]> Processes()
         {
-            ThisMachine();
             string exe = ServiceName + ".exe";
             List<int[]> found = new List<int[]>();
             foreach (string dir in Directory.GetDirectories("/proc"))
