@@ -166,7 +166,7 @@ namespace UpdateConfig
                                 {
                                     if (UpdateXMLNode.InnerXml.Contains("FlexReportService/"))
                                     {
-                                        _ipAddress = UpdateXMLNode.InnerXml.Substring(7, (UpdateXMLNode.InnerXml.IndexOf("/", 7) - 7));
+                                        _ipAddress = UpdateXMLNode.InnerXml.Substring(7, (UpdateXMLNode.InnerXml.IndexOf(":", 7) - 7));
                                         // The port is read between the ":" after the prefix and
                                         // the next "/". In the same example ":" is at 10, so 4
                                         // characters from 11 give "2001". A value with no ":" or
@@ -185,9 +185,7 @@ namespace UpdateConfig
                                 {
                                     if (UpdateXMLNode.InnerXml.Contains("AutoChartGenerateService/"))
                                     {
-                                        // Same slicing as the report service, so here too the text
-                                        // before the first "/" keeps host and port together.
-                                        _ipAddressAutoChart = UpdateXMLNode.InnerXml.Substring(7, (UpdateXMLNode.InnerXml.IndexOf("/", 7) - 7));
+                                        _ipAddressAutoChart = UpdateXMLNode.InnerXml.Substring(7, (UpdateXMLNode.InnerXml.IndexOf(":", 7) - 7));
                                         _portNumberAutoChart = UpdateXMLNode.InnerXml.Substring(UpdateXMLNode.InnerXml.IndexOf(":", 7) + 1, UpdateXMLNode.InnerXml.IndexOf("/", 7) - (UpdateXMLNode.InnerXml.IndexOf(":", 7) + 1));
                                     }
                                     else
