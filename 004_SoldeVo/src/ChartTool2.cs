@@ -284,10 +284,9 @@ namespace SoldeVo
 
                 }
 
-                MailMessage mail;
-                SmtpClient smtpClient;
-                mail = new MailMessage();
-                smtpClient = new SmtpClient();
+                using (MailMessage mail = new MailMessage())
+                using (SmtpClient smtpClient = new SmtpClient())
+                {
 
 
                 mail.From = new MailAddress(strFrom);
@@ -338,6 +337,7 @@ namespace SoldeVo
 
                     smtpClient.Send(mail);
                     TrackAutoChart("Mail Sent ", System.DateTime.Now.ToString());
+                }
                 }
             }
             catch (Exception ex)
