@@ -943,9 +943,9 @@ namespace SoldeVo
 						else if (DataObject.SelectedTabName == "Group")
 						{
 							MaxLicIssuedByTime = Convert.ToInt64(dsChartOutput.Tables[0].Compute("max(UsedLic)", string.Empty));
-							// This checks table 0 rather than table 1. Table 0 always has rows at
-							// this point, because the empty case returned earlier.
-							if (dsChartOutput.Tables[0].Rows.Count > 0)
+							// Table 1 supplies the issued count when it has rows. Otherwise the
+							// service is asked for it directly.
+							if (dsChartOutput.Tables[1].Rows.Count > 0)
 							{
 								dcFlex.AppGroup = appGroup;
 								dcFlex.ServerGroup = serverGroup;
@@ -1268,10 +1268,9 @@ namespace SoldeVo
 											if (dsChartOutput.Tables[1].Rows.Count > 1)
 											{
 												// With per-row MaxLic, table 1 is read at the same
-												// index as table 0, so both tables need matching row
-												// order and count. A group total, when present,
-												// replaces every value.
-												long lngMaxLicIssued = MaxLicIssued == 0 ? Convert.ToInt64(dsChartOutput.Tables[1].Rows[i]["MaxLic"].ToString()) : MaxLicIssued;
+												// index as table 0, or at its last row past the end.
+												// A group total, when present, replaces every value.
+												long lngMaxLicIssued = MaxLicIssued == 0 ? Convert.ToInt64(dsChartOutput.Tables[1].Rows[System.Math.Min(i, dsChartOutput.Tables[1].Rows.Count - 1)]["MaxLic"].ToString()) : MaxLicIssued;
 												HideMaxLicLineSeries.Values.Add(lngMaxLicIssued);
 											}
 											else if (dsChartOutput.Tables[1].Rows.Count == 1)
@@ -1285,12 +1284,12 @@ namespace SoldeVo
 											if ((MaxLicIssuedByDate > 0))
 												HideMaxLicLineSeries.Values.Add(MaxLicIssuedByDate);
 										}
-										// Blank Linger cells add no Y value, but an X value is
-										// always added below. The borrow series can therefore end
-										// up with more X values than Y values.
+										// Blank Linger cells add neither a Y nor an X value, so the
+										// borrow series keeps its X and Y values in step.
 										if (!dsChartOutput.Tables[0].Rows[i]["Linger"].ToString().Trim().Equals(string.Empty))
 										{
 											((IList)lineSeries2.Values).Add((object)Convert.ToInt32(dsChartOutput.Tables[0].Rows[i]["Linger"].ToString()));
+											((IList)lineSeries2.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 										}
 										if (dsChartOutput.Tables[0].Columns.Contains("Denials"))
 										{
@@ -1311,7 +1310,6 @@ namespace SoldeVo
 										{
 											((IList)HideMaxLicLineSeries.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 										}
-										((IList)lineSeries2.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 									}
 								}
 								catch (Exception lErr)
@@ -1703,7 +1701,7 @@ namespace SoldeVo
 										{
 											if (dsChartOutput.Tables[1].Rows.Count > 1)
 											{
-												long lngMaxLicIssued = MaxLicIssued == 0 ? Convert.ToInt64(dsChartOutput.Tables[1].Rows[i]["MaxLic"].ToString()) : MaxLicIssued;
+												long lngMaxLicIssued = MaxLicIssued == 0 ? Convert.ToInt64(dsChartOutput.Tables[1].Rows[System.Math.Min(i, dsChartOutput.Tables[1].Rows.Count - 1)]["MaxLic"].ToString()) : MaxLicIssued;
 												((IList)HideMaxLicAreaSeries.Values).Add((object)lngMaxLicIssued);
 											}
 											else if (dsChartOutput.Tables[1].Rows.Count == 1)
@@ -1720,6 +1718,7 @@ namespace SoldeVo
 										if (!dsChartOutput.Tables[0].Rows[i]["Linger"].ToString().Trim().Equals(string.Empty))
 										{
 											((IList)LingerAreaSeries.Values).Add((object)Convert.ToInt32(dsChartOutput.Tables[0].Rows[i]["Linger"].ToString()));
+											((IList)LingerAreaSeries.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 										}
 										if (dsChartOutput.Tables[0].Columns.Contains("Denials"))
 										{
@@ -1739,7 +1738,6 @@ namespace SoldeVo
 										{
 											((IList)HideMaxLicAreaSeries.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 										}
-										((IList)LingerAreaSeries.XValues).Add((object)Convert.ToDateTime(dsChartOutput.Tables[0].Rows[i]["dtDateTime"].ToString()).ToOADate());
 									}
 								}
 								catch (Exception lErr)
