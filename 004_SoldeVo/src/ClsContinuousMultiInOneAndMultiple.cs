@@ -792,6 +792,9 @@ namespace SoldeVo
                 for (int iGraphLoop = 0; iGraphLoop < arrAppName.Count; iGraphLoop++)
                 {
                     dsGraph = new DataSet();
+                    objDataContract = new localhost.DataContractFlex();
+                    objDataContract.StartTimeFrame = arrTimeFrame[0].ToString();
+                    objDataContract.EndTimeFrame = arrTimeFrame[1].ToString();
                     // The contract is reset to the common filters on every pass. Only the field
                     // for the current dimension is then replaced by the item's key.
                     objDataContract.AppName = strAppName;
@@ -895,8 +898,10 @@ namespace SoldeVo
                                 // Get Max License For GroupWise Detail Server Table
                                 if (dsGraph.Tables[1].Rows.Count > 0)
                                 {
-                                    objDataContract.AppGroup = strAppGroup;
-                                    objDataContract.ServerGroup = strServGroup;
+                                    if (strAllName != "Feature Groups")
+                                        objDataContract.AppGroup = strAppGroup;
+                                    if (strAllName != "Server Groups")
+                                        objDataContract.ServerGroup = strServGroup;
                                     iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt64(dsGraph.Tables[1].Compute("max(MaxLic)", string.Empty));
                                 }
                                 else
@@ -919,7 +924,8 @@ namespace SoldeVo
                             }
                             else if (DataObject.SelectedTabName == "FeatureServer")
                             {
-                                objDataContract.AppGroup = strAppGroup;
+                                if (strAllName != "Feature Groups")
+                                    objDataContract.AppGroup = strAppGroup;
                                 Object objAppMaxLic = dsGraph.Tables[0].Compute("max(MaxLic)", string.Empty);
                                 iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt64(objAppMaxLic);
                                 iMaxLicCount = Convert.ToInt64(objAppMaxLic);
@@ -928,11 +934,11 @@ namespace SoldeVo
                             // it is not zero, it replaces the per-row MaxLic in the issued line.
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAppGroup);
+                                iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAllName == "Feature Groups" ? arrAppName[iGraphLoop].ToString() : strAppGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strServGroup);
+                                iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strAllName == "Server Groups" ? arrAppName[iGraphLoop].ToString() : strServGroup);
                             }
                         }
                         catch (System.Exception objException)
@@ -1532,7 +1538,7 @@ namespace SoldeVo
                         // draws a flat issued line.
                         if (DataObject.SelectedTabName == "Group" && dsGraph.Tables[1].Rows.Count > 0)
                         {
-                            for (int iRow = 0; iRow < dsGraph.Tables[1].Rows.Count; iRow++)
+                            for (int iRow = 0; iRow < dsGraph.Tables[0].Rows.Count; iRow++)
                             {
                                 Int64 lMaxLic = 0;
                                 lMaxLic = iMaxGrpLicCount == 0 ? Convert.ToInt64(dsGraph.Tables[1].Rows[0]["MaxLic"].ToString()) : iMaxGrpLicCount;
@@ -1580,6 +1586,9 @@ namespace SoldeVo
                 for (int iGraphLoop = 0; iGraphLoop < arrAppName.Count; iGraphLoop++)
                 {
                     dsGraph = new DataSet();
+                    objDataContract = new localhost.DataContractFlex();
+                    objDataContract.StartTimeFrame = arrTimeFrame[0].ToString();
+                    objDataContract.EndTimeFrame = arrTimeFrame[1].ToString();
                     objDataContract.AppName = strAppName;
                     objDataContract.ServerName = strServerName;
                     objDataContract.UserName = strUserName;
@@ -1667,8 +1676,10 @@ namespace SoldeVo
                                 // Get Max License For GroupWise Detail Server Table
                                 if (dsGraph.Tables[1].Rows.Count > 0)
                                 {
-                                    objDataContract.AppGroup = strAppGroup;
-                                    objDataContract.ServerGroup = strServGroup;
+                                    if (strAllName != "Feature Groups")
+                                        objDataContract.AppGroup = strAppGroup;
+                                    if (strAllName != "Server Groups")
+                                        objDataContract.ServerGroup = strServGroup;
                                     iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt32(dsGraph.Tables[1].Compute("max(MaxLic)", string.Empty));
                                 }
                                 else
@@ -1689,18 +1700,19 @@ namespace SoldeVo
                             }
                             else if (DataObject.SelectedTabName == "FeatureServer")
                             {
-                                objDataContract.AppGroup = strAppGroup;
+                                if (strAllName != "Feature Groups")
+                                    objDataContract.AppGroup = strAppGroup;
                                 Object objMaxLic = dsGraph.Tables[0].Compute("max(MaxLic)", string.Empty);
                                 iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt64(objMaxLic);
                                 iMaxLicCount = Convert.ToInt64(objMaxLic);
                             }
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAppGroup);
+                                iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAllName == "Feature Groups" ? arrAppName[iGraphLoop].ToString() : strAppGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strServGroup);
+                                iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strAllName == "Server Groups" ? arrAppName[iGraphLoop].ToString() : strServGroup);
                             }
                         }
                         catch (System.Exception objException)
@@ -2209,7 +2221,7 @@ namespace SoldeVo
                         }
                         if (DataObject.SelectedTabName == "Group" && dsGraph.Tables[1].Rows.Count > 0)
                         {
-                            for (int iRow = 0; iRow < dsGraph.Tables[1].Rows.Count; iRow++)
+                            for (int iRow = 0; iRow < dsGraph.Tables[0].Rows.Count; iRow++)
                             {
                                 Int64 lMaxLic = 0;
                                 lMaxLic = iMaxGrpLicCount == 0 ? Convert.ToInt64(dsGraph.Tables[1].Rows[0]["MaxLic"].ToString()) : iMaxGrpLicCount;
@@ -2641,6 +2653,9 @@ namespace SoldeVo
             // are skipped.
             for (; iTab < iTemp; iTab++, iIndex++, iDummy++)
             {
+                objDataContract = new localhost.DataContractFlex();
+                objDataContract.StartTimeFrame = arrTimeFrame[0].ToString();
+                objDataContract.EndTimeFrame = arrTimeFrame[1].ToString();
                 arrChartControl[iIndex] = new ChartControl();
                 arrChartControl[iIndex].Size = new Size(980, 304);
                 arrChartControl[iIndex].Dock = DockStyle.Fill;
@@ -2864,10 +2879,11 @@ namespace SoldeVo
                      TimeSpan.Parse(new TimeSpan(2, 0, 0).ToString());
                 }
 
-                // arrDescription refers to the DataObject list itself, so this replacement changes
-                // the caller's list too.
+                // arrDescription is copied first, so this replacement changes neither the
+                // caller's list nor the item keys sent to the service.
                 if (arrDescription[int.Parse(iDummy.ToString())].ToString().Contains("<Unassigned>"))
                 {
+                    arrDescription = new ArrayList(arrDescription);
                     arrDescription[int.Parse(iDummy.ToString())] = arrDescription[int.Parse(iDummy.ToString())].ToString().Replace("<Unassigned>", "Unassigned");
                 }
                 if (strSubDescription.Contains("<Unassigned>"))
@@ -3132,8 +3148,10 @@ namespace SoldeVo
                             // Get Max License For GroupWise Detail Server Table
                             if (dsGraph.Tables[1].Rows.Count > 0)
                             {
-                                objDataContract.AppGroup = strAppGroup;
-                                objDataContract.ServerGroup = strServGroup;
+                                if (strAllName != "Feature Groups")
+                                    objDataContract.AppGroup = strAppGroup;
+                                if (strAllName != "Server Groups")
+                                    objDataContract.ServerGroup = strServGroup;
                                 iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt32(dsGraph.Tables[1].Compute("max(MaxLic)", string.Empty));
                             }
                             else
@@ -3154,18 +3172,19 @@ namespace SoldeVo
                         }
                         else if (DataObject.SelectedTabName == "FeatureServer")
                         {
-                            objDataContract.AppGroup = strAppGroup;
+                            if (strAllName != "Feature Groups")
+                                objDataContract.AppGroup = strAppGroup;
                             Object objMaxLic = dsGraph.Tables[0].Compute("max(MaxLic)", string.Empty);
                             iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt64(objMaxLic);
                             iMaxLicCount = Convert.ToInt64(objMaxLic);
                         }
                         if (DataObject.GroupName.Contains("Feature Groups"))
                         {
-                            iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAppGroup);
+                            iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAllName == "Feature Groups" ? arrAppName[int.Parse(iDummy.ToString())].ToString() : strAppGroup);
                         }
                         if (DataObject.GroupName.Contains("Server Groups"))
                         {
-                            iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strServGroup);
+                            iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strAllName == "Server Groups" ? arrAppName[int.Parse(iDummy.ToString())].ToString() : strServGroup);
                         }
                         // Only the line branch stores the scale maximum in DataObject.
                         DataObject.IMaxLic = iMaxLicCount;
@@ -3269,14 +3288,13 @@ namespace SoldeVo
                                     ((ArrayList)objIssued.Values).Add(iMaxLicForGrpWiseDetailSrvTable);
                                     ((XYScatterSeries)objIssued).XValues.Add(dt.ToOADate());
                                 }
-                                // Borrow values are added only for rows with a Linger value, but
-                                // an X value is added for every row. The two lists can end up with
-                                // different lengths.
+                                // Borrow values and their X values are added only for rows with a
+                                // Linger value, so the two lists keep the same length.
                                 if (dsGraph.Tables[0].Rows[j]["Linger"].ToString().Trim().Equals(string.Empty) == false)
                                 {
                                     ((ArrayList)objBorrow.Values).Add(Convert.ToInt32(dsGraph.Tables[0].Rows[j]["Linger"].ToString()));
+                                    ((XYScatterSeries)objBorrow).XValues.Add(Convert.ToDateTime(dsGraph.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
                                 }
-                                ((XYScatterSeries)objBorrow).XValues.Add(Convert.ToDateTime(dsGraph.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
 
                                 if (dsGraph.Tables[0].Columns.Contains("Denials"))
                                 {
@@ -3427,7 +3445,7 @@ namespace SoldeVo
                 else
                 {
                     // Area version of the per-item chart. For tabs other than the group tab, the
-                    // issued value here comes from the first table-1 row, not from each data row.
+                    // issued value here comes from each data row.
                     AreaSeries objIssued = (AreaSeries)myChart.Series.Add(SeriesType.Area);
                     objIssued.MultiAreaMode = MultiAreaMode.Independent;
                     objIssued.DataLabels.Mode = DataLabelsMode.None;
@@ -3600,8 +3618,10 @@ namespace SoldeVo
                             // Get Max License For GroupWise Detail Server Table
                             if (dsGraph.Tables[1].Rows.Count > 0)
                             {
-                                objDataContract.AppGroup = strAppGroup;
-                                objDataContract.ServerGroup = strServGroup;
+                                if (strAllName != "Feature Groups")
+                                    objDataContract.AppGroup = strAppGroup;
+                                if (strAllName != "Server Groups")
+                                    objDataContract.ServerGroup = strServGroup;
                                 iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt32(dsGraph.Tables[1].Compute("max(MaxLic)", string.Empty));
                             }
                             else
@@ -3622,18 +3642,19 @@ namespace SoldeVo
                         }
                         else if (DataObject.SelectedTabName == "FeatureServer")
                         {
-                            objDataContract.AppGroup = strAppGroup;
+                            if (strAllName != "Feature Groups")
+                                objDataContract.AppGroup = strAppGroup;
                             Object objMaxLic = dsGraph.Tables[0].Compute("max(MaxLic)", string.Empty);
                             iMaxLicForGrpWiseDetailSrvTable = Convert.ToInt64(objMaxLic);
                             iMaxLicCount = Convert.ToInt64(objMaxLic);
                         }
                         if (DataObject.GroupName.Contains("Feature Groups"))
                         {
-                            iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAppGroup);
+                            iMaxGrpLicCount = objMyService.GetAppGroupMaxLic(strAllName == "Feature Groups" ? arrAppName[int.Parse(iDummy.ToString())].ToString() : strAppGroup);
                         }
                         if (DataObject.GroupName.Contains("Server Groups"))
                         {
-                            iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strServGroup);
+                            iMaxGrpLicCount = objMyService.GetServGroupMaxLic(strAllName == "Server Groups" ? arrAppName[int.Parse(iDummy.ToString())].ToString() : strServGroup);
                         }
                     }
                     catch (System.Exception objException)
@@ -3720,7 +3741,7 @@ namespace SoldeVo
                                 if (DataObject.SelectedTabName != "Group")
                                 {
                                     Int64 lMaxLic = 0;
-                                    lMaxLic = iMaxGrpLicCount == 0 ? Convert.ToInt64(dsGraph.Tables[1].Rows[0]["MaxLic"].ToString()) : iMaxGrpLicCount;
+                                    lMaxLic = iMaxGrpLicCount == 0 ? Convert.ToInt64(dsGraph.Tables[0].Rows[j]["MaxLic"].ToString()) : iMaxGrpLicCount;
                                     ((ArrayList)objIssued.Values).Add(lMaxLic);
                                     ((XYScatterSeries)objIssued).XValues.Add(dt.ToOADate());
                                 }
@@ -3732,8 +3753,8 @@ namespace SoldeVo
                                 if (dsGraph.Tables[0].Rows[j]["Linger"].ToString().Trim().Equals(string.Empty) == false)
                                 {
                                     ((ArrayList)objBorrow.Values).Add(Convert.ToInt32(dsGraph.Tables[0].Rows[j]["Linger"].ToString()));
+                                    ((XYScatterSeries)objBorrow).XValues.Add(Convert.ToDateTime(dsGraph.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
                                 }
-                                ((XYScatterSeries)objBorrow).XValues.Add(Convert.ToDateTime(dsGraph.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
 
                                 if (dsGraph.Tables[0].Columns.Contains("Denials"))
                                 {
