@@ -542,11 +542,14 @@ namespace SoldeVo
                         }
                     }
 
-                    // The cleaned description is written back into the list. Later uses of this
+                    // The cleaned description goes into a copy of the list. Later uses of this
                     // item, such as series names, the export table name and the tab text, see
                     // plain "Unassigned". The title above was built before this change.
                     if (ItemDescList[(intI - icount)].ToString().Contains("<Unassigned>"))
+                    {
+                        ItemDescList = new ArrayList(ItemDescList);
                         ItemDescList[(intI - icount)] = ItemDescList[(intI - icount)].ToString().Replace("<Unassigned>", "Unassigned");
+                    }
 
                     // TitlePart2 and TitlePart3 are fields, so the change here carries over to the
                     // titles of later items in the loop.
@@ -713,8 +716,11 @@ namespace SoldeVo
                             point1.Appearance.DefaultFillEffect.SetSolidColor(Color.Black);
                         }
 
-                        // The shared filter is reset from the tab selections for each item,
-                        // because the previous item changed one of its fields.
+                        // A new filter is made for each item and set from the tab selections,
+                        // so each drill-down entry keeps its own item's fields.
+                        trans_obj = new SoldeVo.localhost.DataContractFlex();
+                        trans_obj.StartTimeFrame = strTimeArray[0].ToString();
+                        trans_obj.EndTimeFrame = strTimeArray[1].ToString();
                         trans_obj.AppName = strFeatureName;
                         trans_obj.ServerName = strServerName;
                         trans_obj.UserName = strUserName;
@@ -888,8 +894,10 @@ namespace SoldeVo
                                     llti = System.Convert.ToInt64(objDataSet.Tables[0].Compute("max(UsedLic)", string.Empty));
                                     if (objDataSet.Tables[1].Rows.Count > 0)
                                     {
-                                        trans_obj.AppGroup = strFeatureGroup;
-                                        trans_obj.ServerGroup = strServerGroup;
+                                        if (ItemName != "Feature Groups")
+                                            trans_obj.AppGroup = strFeatureGroup;
+                                        if (ItemName != "Server Groups")
+                                            trans_obj.ServerGroup = strServerGroup;
                                         llentMaxLic = System.Convert.ToInt64(objDataSet.Tables[1].Compute("max(MaxLic)", string.Empty));
                                     }
                                     else
@@ -917,7 +925,8 @@ namespace SoldeVo
                                 }
                                 else if (DataObject.SelectedTabName == "FeatureServer")
                                 {                                    
-                                    trans_obj.AppGroup = strFeatureGroup;
+                                    if (ItemName != "Feature Groups")
+                                        trans_obj.AppGroup = strFeatureGroup;
                                     // For features and servers the Y axis top is the highest
                                     // MaxLic.
                                     object objentMaxLic = objDataSet.Tables[1].Compute("max(MaxLic)", string.Empty);
@@ -931,11 +940,11 @@ namespace SoldeVo
                             // Groups one.
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                llGrpMaxLic = objService.GetAppGroupMaxLic(strFeatureGroup);
+                                llGrpMaxLic = objService.GetAppGroupMaxLic(ItemName == "Feature Groups" ? ItemList[(intI - icount)].ToString() : strFeatureGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                llGrpMaxLic = objService.GetServGroupMaxLic(strServerGroup);
+                                llGrpMaxLic = objService.GetServGroupMaxLic(ItemName == "Server Groups" ? ItemList[(intI - icount)].ToString() : strServerGroup);
                             }
                         }
                         catch (Exception ex)
@@ -1062,7 +1071,7 @@ namespace SoldeVo
 
                                     // Outside Group mode the issued line takes the group maximum
                                     // when found, otherwise the MaxLic row at the same index as
-                                    // the usage row.
+                                    // the usage row, or the last MaxLic row past the end.
                                     if (DataObject.SelectedTabName != "Group")
                                     {
                                         if (llGrpMaxLic != 0)
@@ -1071,7 +1080,7 @@ namespace SoldeVo
                                         }
                                         else
                                         {
-                                            ((ArrayList)line1.Values).Add(System.Convert.ToInt64(objDataSet.Tables[1].Rows[intK]["MaxLic"].ToString()));
+                                            ((ArrayList)line1.Values).Add(System.Convert.ToInt64(objDataSet.Tables[1].Rows[System.Math.Min(intK, objDataSet.Tables[1].Rows.Count - 1)]["MaxLic"].ToString()));
                                         }
 
                                         ((ArrayList)line1.XValues).Add(dtDBTimestamp.ToOADate());
@@ -1084,9 +1093,8 @@ namespace SoldeVo
                                     if (!objDataSet.Tables[0].Rows[intK]["Linger"].ToString().Trim().Equals(string.Empty))
                                     {
                                         ((ArrayList)line4.Values).Add(System.Convert.ToInt32(objDataSet.Tables[0].Rows[intK]["Linger"].ToString()));
+                                        ((ArrayList)line4.XValues).Add(System.Convert.ToDateTime(objDataSet.Tables[0].Rows[intK]["dtDateTime"].ToString()).ToOADate());
                                     }
-                                     
-                                    ((ArrayList)line4.XValues).Add(System.Convert.ToDateTime(objDataSet.Tables[0].Rows[intK]["dtDateTime"].ToString()).ToOADate());
 
                                     // Denial points are added only when the column exists and the
                                     // count is non-zero, so the point series mark only times with
@@ -1341,6 +1349,9 @@ namespace SoldeVo
                             point1.Appearance.DefaultFillEffect.SetSolidColor(System.Drawing.Color.Black);
                         }
 
+                        trans_obj = new SoldeVo.localhost.DataContractFlex();
+                        trans_obj.StartTimeFrame = strTimeArray[0].ToString();
+                        trans_obj.EndTimeFrame = strTimeArray[1].ToString();
                         trans_obj.AppName = strFeatureName;
                         trans_obj.ServerName = strServerName;
                         trans_obj.UserName = strUserName;
@@ -1498,8 +1509,10 @@ namespace SoldeVo
                                     llti = System.Convert.ToInt64(objDataSet.Tables[0].Compute("max(UsedLic)", string.Empty));
                                     if (objDataSet.Tables[1].Rows.Count > 0)
                                     {
-                                        trans_obj.AppGroup = strFeatureGroup;
-                                        trans_obj.ServerGroup = strServerGroup;
+                                        if (ItemName != "Feature Groups")
+                                            trans_obj.AppGroup = strFeatureGroup;
+                                        if (ItemName != "Server Groups")
+                                            trans_obj.ServerGroup = strServerGroup;
                                         llentMaxLic = System.Convert.ToInt32(objDataSet.Tables[1].Compute("max(MaxLic)", string.Empty));
 
                                     }
@@ -1526,7 +1539,8 @@ namespace SoldeVo
                                 }
                                 else if (DataObject.SelectedTabName == "FeatureServer")
                                 {                                    
-                                    trans_obj.AppGroup = strFeatureGroup;
+                                    if (ItemName != "Feature Groups")
+                                        trans_obj.AppGroup = strFeatureGroup;
                                     // Here the maximum is read from the usage table's MaxLic
                                     // column, not from Tables[1] as in the line style.
                                     object objentMaxLic = objDataSet.Tables[0].Compute("max(MaxLic)", string.Empty);
@@ -1536,11 +1550,11 @@ namespace SoldeVo
                             }
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                llGrpMaxLic = objService.GetAppGroupMaxLic(strFeatureGroup);
+                                llGrpMaxLic = objService.GetAppGroupMaxLic(ItemName == "Feature Groups" ? ItemList[(intI - icount)].ToString() : strFeatureGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                llGrpMaxLic = objService.GetServGroupMaxLic(strServerGroup);
+                                llGrpMaxLic = objService.GetServGroupMaxLic(ItemName == "Server Groups" ? ItemList[(intI - icount)].ToString() : strServerGroup);
                             }
                         }
                         catch (Exception ex)
@@ -1670,9 +1684,8 @@ namespace SoldeVo
                                     if (!objDataSet.Tables[0].Rows[intK]["Linger"].ToString().Trim().Equals(string.Empty))
                                     {
                                         ((ArrayList)area3.Values).Add(System.Convert.ToInt32(objDataSet.Tables[0].Rows[intK]["Linger"].ToString()));
+                                        ((ArrayList)area3.XValues).Add(System.Convert.ToDateTime(objDataSet.Tables[0].Rows[intK]["dtDateTime"].ToString()).ToOADate());
                                     }
-                                    
-                                    ((ArrayList)area3.XValues).Add(System.Convert.ToDateTime(objDataSet.Tables[0].Rows[intK]["dtDateTime"].ToString()).ToOADate());
 
                                     if (objDataSet.Tables[0].Columns.Contains("Denials"))
                                     {
@@ -2343,9 +2356,8 @@ namespace SoldeVo
                 #region Feature Group and User Groups
 
                 case "Feature Groups - User Groups":
-                    // The second test compares feature names, not feature groups, against the user
-                    // groups.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.UserGroupList.Count)
+                    // The second test compares feature groups against the user groups.
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -2382,7 +2394,7 @@ namespace SoldeVo
                 #region Feature Group and Host Groups
 
                 case "Feature Groups - Host Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.HostGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -2419,7 +2431,7 @@ namespace SoldeVo
                 #region Servers and Feature Group
 
                 case "Servers - Feature Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerNameList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -2456,7 +2468,7 @@ namespace SoldeVo
                 #region Server Group and Feature Group
 
                 case "Server Groups - Feature Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -3094,7 +3106,7 @@ namespace SoldeVo
                 #region Feature Group and Users
 
                 case "Feature Groups - Users":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlUsers.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -3654,7 +3666,7 @@ namespace SoldeVo
                 #region Feature Group and Hosts
 
                 case "Feature Groups - Hosts":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlHosts.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
