@@ -977,6 +977,9 @@ namespace SoldeVo
                     // one item's value out of the next request.
                     dsGetData = new DataSet();
                     dsGetData1 = null;
+                    objDataContractFlex = new DataContractFlex();
+                    objDataContractFlex.StartTimeFrame = strArrTimeFrame[0].ToString();
+                    objDataContractFlex.EndTimeFrame = strArrTimeFrame[1].ToString();
                     objDataContractFlex.AppName = strRetAppName;
                     objDataContractFlex.ServerName = strRetServerName;
                     objDataContractFlex.UserName = strRetUserName;
@@ -1113,8 +1116,10 @@ namespace SoldeVo
                                 MaxLic = Convert.ToInt64(dsGetData.Tables[0].Compute("max(UsedLic)", string.Empty));
                                 if (dsGetData.Tables[1].Rows.Count > 0)
                                 {
-                                    objDataContractFlex.AppGroup = strRetFeatureGroup;
-                                    objDataContractFlex.ServerGroup = strRetServerGroup;
+                                    if (strDistributonTitle != "Feature Groups")
+                                        objDataContractFlex.AppGroup = strRetFeatureGroup;
+                                    if (strDistributonTitle != "Server Groups")
+                                        objDataContractFlex.ServerGroup = strRetServerGroup;
                                     DetailMaxLic =
                                         Convert.ToInt64(dsGetData.Tables[1].Compute("max(MaxLic)", string.Empty));
                                 }
@@ -1145,8 +1150,10 @@ namespace SoldeVo
                             }
                             else if (DataObject.SelectedTabName == "FeatureServer")
                             {
-                                objDataContractFlex.AppGroup = strRetFeatureGroup;
-                                objDataContractFlex.ServerGroup = strRetServerGroup;
+                                if (strDistributonTitle != "Feature Groups")
+                                    objDataContractFlex.AppGroup = strRetFeatureGroup;
+                                if (strDistributonTitle != "Server Groups")
+                                    objDataContractFlex.ServerGroup = strRetServerGroup;
                                 Object objMax = dsGetData.Tables[0].Compute("max(MaxLic)", string.Empty);
                                 DetailMaxLic = Convert.ToInt64(objMax);
                                 MaxLic = Convert.ToInt64(objMax);
@@ -1156,11 +1163,11 @@ namespace SoldeVo
                             // nonzero value replaces the per-row MaxLic on the issued line.
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                 CompareMaximum = objGetData.GetAppGroupMaxLic(strRetFeatureGroup);
+                                 CompareMaximum = objGetData.GetAppGroupMaxLic(strDistributonTitle == "Feature Groups" ? arlNameList[i].ToString() : strRetFeatureGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                CompareMaximum = objGetData.GetServGroupMaxLic(strRetServerGroup);
+                                CompareMaximum = objGetData.GetServGroupMaxLic(strDistributonTitle == "Server Groups" ? arlNameList[i].ToString() : strRetServerGroup);
                             }
                         }
                         catch (Exception ex)
@@ -2028,7 +2035,7 @@ namespace SoldeVo
                                             lineseriesArray2[i].XValues.Add(dtValTemp.ToOADate());
                                         }
                                         // Borrow values are added only when Linger is not blank,
-                                        // but an x value is always added below.
+                                        // and the matching x value is added below under the same condition.
                                         if (!dsGetData.Tables[0].Rows[j]["Linger"].ToString().Trim().Equals(string.Empty))
                                         {
                                             lineseriesArray[i].Values.Add(Convert.ToInt32(dsGetData.Tables[0].Rows[j]["Linger"].ToString()));
@@ -2047,7 +2054,10 @@ namespace SoldeVo
                                             }
                                         }
 
-                                        lineseriesArray[i].XValues.Add(Convert.ToDateTime(dsGetData.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
+                                        if (!dsGetData.Tables[0].Rows[j]["Linger"].ToString().Trim().Equals(string.Empty))
+                                        {
+                                            lineseriesArray[i].XValues.Add(Convert.ToDateTime(dsGetData.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
+                                        }
                                     }
 
                                 }
@@ -2148,7 +2158,7 @@ namespace SoldeVo
                             }
                             else
                             {
-                                for (int k = 0; k < dsGetData.Tables[1].Rows.Count; k++)
+                                for (int k = 0; k < dsGetData.Tables[0].Rows.Count; k++)
                                 {
                                     lngMax = CompareMaximum == 0 ? Convert.ToInt64(dsGetData.Tables[1].Rows[0]["MaxLic"].ToString()) : CompareMaximum;
                                     lineseriesArray2[i].Values.Add(lngMax);
@@ -2229,6 +2239,9 @@ namespace SoldeVo
                 {
                     dsGetData = new DataSet();
                     dsGetData1 = null;
+                    objDataContractFlex = new DataContractFlex();
+                    objDataContractFlex.StartTimeFrame = strArrTimeFrame[0].ToString();
+                    objDataContractFlex.EndTimeFrame = strArrTimeFrame[1].ToString();
                     objDataContractFlex.AppName = strRetAppName;
                     objDataContractFlex.ServerName = strRetServerName;
                     objDataContractFlex.UserName = strRetUserName;
@@ -2350,8 +2363,10 @@ namespace SoldeVo
                                 MaxLic = Convert.ToInt64(dsGetData.Tables[0].Compute("max(UsedLic)", string.Empty));
                                 if (dsGetData.Tables[1].Rows.Count > 0)
                                 {
-                                    objDataContractFlex.AppGroup = strRetFeatureGroup;
-                                    objDataContractFlex.ServerGroup = strRetServerGroup;
+                                    if (strDistributonTitle != "Feature Groups")
+                                        objDataContractFlex.AppGroup = strRetFeatureGroup;
+                                    if (strDistributonTitle != "Server Groups")
+                                        objDataContractFlex.ServerGroup = strRetServerGroup;
                                     DetailMaxLic = Convert.ToInt32(dsGetData.Tables[1].Compute("max(MaxLic)", string.Empty));
                                 }
                                 else
@@ -2376,8 +2391,10 @@ namespace SoldeVo
                             }
                             else if (DataObject.SelectedTabName == "FeatureServer")
                             {
-                                objDataContractFlex.AppGroup = strRetFeatureGroup;
-                                objDataContractFlex.ServerGroup = strRetServerGroup;
+                                if (strDistributonTitle != "Feature Groups")
+                                    objDataContractFlex.AppGroup = strRetFeatureGroup;
+                                if (strDistributonTitle != "Server Groups")
+                                    objDataContractFlex.ServerGroup = strRetServerGroup;
                                 Object objMax = dsGetData.Tables[0].Compute("max(MaxLic)", string.Empty);
                                 DetailMaxLic = Convert.ToInt64(objMax);
                                 MaxLic = Convert.ToInt64(objMax);
@@ -2385,11 +2402,11 @@ namespace SoldeVo
                             }
                             if (DataObject.GroupName.Contains("Feature Groups"))
                             {
-                                CompareMaximum = objGetData.GetAppGroupMaxLic(strRetFeatureGroup);
+                                CompareMaximum = objGetData.GetAppGroupMaxLic(strDistributonTitle == "Feature Groups" ? arlNameList[i].ToString() : strRetFeatureGroup);
                             }
                             if (DataObject.GroupName.Contains("Server Groups"))
                             {
-                                CompareMaximum = objGetData.GetServGroupMaxLic(strRetServerGroup);
+                                CompareMaximum = objGetData.GetServGroupMaxLic(strDistributonTitle == "Server Groups" ? arlNameList[i].ToString() : strRetServerGroup);
                             }
                         }
                         catch (Exception ex)
@@ -3111,7 +3128,10 @@ namespace SoldeVo
                                                 ptdeniedSeries.XValues.Add(dtValTemp.ToOADate());
                                             }
                                         }
-                                        AreaseriesArray2[i].XValues.Add(Convert.ToDateTime(dsGetData.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
+                                        if (!dsGetData.Tables[0].Rows[j]["Linger"].ToString().Trim().Equals(string.Empty))
+                                        {
+                                            AreaseriesArray2[i].XValues.Add(Convert.ToDateTime(dsGetData.Tables[0].Rows[j]["dtDateTime"].ToString()).ToOADate());
+                                        }
                                     }
                                 }
                                 catch (Exception ex)
@@ -3213,7 +3233,7 @@ namespace SoldeVo
                             }
                             else
                             {
-                                for (int k = 0; k < dsGetData.Tables[1].Rows.Count; k++)
+                                for (int k = 0; k < dsGetData.Tables[0].Rows.Count; k++)
                                 {
                                     lngMax = CompareMaximum == 0 ? Convert.ToInt64(dsGetData.Tables[1].Rows[0]["MaxLic"].ToString()) : CompareMaximum;
                                     AreaseriesArray1[i].Values.Add(lngMax);
