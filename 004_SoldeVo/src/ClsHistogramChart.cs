@@ -76,7 +76,7 @@ namespace SoldeVo
 
             // The interval arrives as text such as "60 minutes", and only the number is kept. The
             // checks below compare against "60", "30", "20", "10" and "6".
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", string.Empty);
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", string.Empty).Trim();
 
             if (DataObject.SelectedTabName == "FeatureServer")
             {
@@ -1221,7 +1221,7 @@ namespace SoldeVo
         /// Estimates how many days of the chosen weekdays fall in a preset period, as 30 days per
         /// month minus about one day per week for each unselected weekday. For example, "Last 2
         /// month" with 5 weekdays selected gives 2 * 30 - 9 * 2 = 42. When all seven days are
-        /// selected, the amount per week is seven. A preset matching none of the words leaves
+        /// selected, nothing is taken off. A preset matching none of the words leaves
         /// _totalDays unchanged.
         /// </summary>
         public void getNoOfDaysFromSelectedPresentValues(string _presentValue, int _noOfSelectedWeekdays, ref int _totalDays)
@@ -1244,7 +1244,7 @@ namespace SoldeVo
             }
             else
             {
-                noOfDaystoSubtract = c_daysPerWeek;
+                noOfDaystoSubtract = 0;
             }
 
             if (_presentValue.ToUpper().Contains(_strMONTH))
