@@ -1007,10 +1007,12 @@ namespace SoldeVo
                 catch (Exception eSQL)
                 {
                     // A service failure is logged in two places and returns an empty array.
-                    // Because the flags are left unchanged, the caller cannot tell this case apart
-                    // from earlier state.
+                    // The flags are set as in the no-data case, so the caller sees a failure.
                     new CommonMethosService().TrackAutoChart("SoldeVo->ClsHoursChart->HoursChart()", eSQL.Message.ToString() + "-->" + eSQL.Source.ToString() + Environment.NewLine + eSQL.StackTrace.ToString() + Environment.NewLine + eSQL.ToString(), "0");
                     CGlobalLogging.Error("Error27", eSQL.Source + " " + eSQL.StackTrace + " " + eSQL.Message);
+                    DataObject.BFirstChartReturn = !DataObject.BNewChartinNewtabChecked;
+                    DataObject.BSecondChartReturn = DataObject.BNewChartinNewtabChecked;
+                    DataObject.BSuccess = false;
                     return new ChartControl[1001];
                 }
                 long dMaxVal = 0;
