@@ -548,6 +548,7 @@ namespace SoldeVo
 				// Otherwise it would show as literal angle brackets.
 				if (ItemDescList[iTabs].ToString().Contains("<Unassigned>"))
 				{
+					ItemDescList = new ArrayList(ItemDescList);
 					ItemDescList[iTabs] = ItemDescList[iTabs].ToString().Replace("<Unassigned>", "Unassigned");
 				}
 				if (TitlePart2.Contains("<Unassigned>"))
@@ -788,7 +789,8 @@ namespace SoldeVo
 							Sum_Max_Lic = System.Convert.ToInt64(myDataSet.Tables[0].Compute("max(UsedLic)", string.Empty));
 							if (myDataSet.Tables[1].Rows.Count > 0)
 							{
-								obj1.AppGroup = strAppList;
+								if (ItemName != "Feature Groups")
+									obj1.AppGroup = strAppList;
 								CurrMaxLic = System.Convert.ToInt64(myDataSet.Tables[1].Compute("max(MaxLic)", string.Empty));
 							}
 							else
@@ -824,11 +826,11 @@ namespace SoldeVo
 						// per-row issued values in the series below.
 						if (DataObject.GroupName.Contains("Feature Groups"))
 						{
-							MaxLic = client.GetAppGroupMaxLic(strAppList);
+							MaxLic = client.GetAppGroupMaxLic(ItemName == "Feature Groups" ? ItemList[iTabs].ToString() : strAppList);
 						}
 						if (DataObject.GroupName.Contains("Server Groups"))
 						{
-							MaxLic = client.GetServGroupMaxLic(strServerList);
+							MaxLic = client.GetServGroupMaxLic(ItemName == "Server Groups" ? ItemList[iTabs].ToString() : strServerList);
 						}
 					}
 					catch (Exception exp)
@@ -1015,7 +1017,7 @@ namespace SoldeVo
 								tt = Convert.ToDateTime(myDataSet.Tables[0].Rows[i]["dtDateTime"].ToString());
 								if (DataObject.SelectedTabName != "Group")
 								{
-									if (myDataSet.Tables[1].Rows.Count > 1)
+									if (myDataSet.Tables[1].Rows.Count > 1 && (MaxLic != 0 || myDataSet.Tables[1].Rows.Count > i))
 									{
 										// For non-group charts, usage row i is paired with issued
 										// row i, so the two tables are assumed to be row-aligned.
@@ -1309,7 +1311,7 @@ namespace SoldeVo
 								tt = Convert.ToDateTime(myDataSet.Tables[0].Rows[i]["dtDateTime"].ToString());
 								if (DataObject.SelectedTabName != "Group")
 								{
-									if (myDataSet.Tables[1].Rows.Count > 1)
+									if (myDataSet.Tables[1].Rows.Count > 1 && (MaxLic != 0 || myDataSet.Tables[1].Rows.Count > i))
 									{
 										double temp = MaxLic == 0 ? Convert.ToDouble(myDataSet.Tables[1].Rows[i]["MaxLic"].ToString()) : Convert.ToDouble(MaxLic);
 										ser.Values.Add(temp);
@@ -1916,7 +1918,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Feature Groups - User Groups":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.UserGroupList.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
@@ -1948,7 +1950,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Feature Groups - Host Groups":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.HostGroupList.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
@@ -1980,7 +1982,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Servers - Feature Groups":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.ServerNameList.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
@@ -2013,7 +2015,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Server Groups - Feature Groups":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
@@ -2596,7 +2598,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Feature Groups - Users":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.ArlUsers.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
@@ -3097,7 +3099,7 @@ namespace SoldeVo
 					}
 					break;
 				case "Feature Groups - Hosts":
-					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppNameList.Count >= DataObject.ArlHosts.Count))
+					if (DataObject.AppGroupList.Count > 1 || (DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count))
 					{
 						ItemList = DataObject.AppGroupList;
 						ItemDescList = DataObject.AppGroupList;
