@@ -410,10 +410,9 @@ namespace SoldeVo
                     }
                     break;
                 // Feature groups become the items when there is more than one of them. The
-                // fallback part of the test compares AppNameList with UserGroupList, not
-                // AppGroupList.
+                // fallback part of the test compares AppGroupList with UserGroupList.
                 case "Feature Groups - User Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.UserGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count)
                     {
                         // Feature groups share one list for items and descriptions, unlike single
                         // features.
@@ -449,10 +448,10 @@ namespace SoldeVo
                     }
                     break;
                 // Same pattern as "Feature Groups - User Groups": more than one feature group, or
-                // the AppNameList count against the host group count, keeps the feature groups as
+                // the AppGroupList count against the host group count, keeps the feature groups as
                 // items.
                 case "Feature Groups - Host Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.HostGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -483,11 +482,11 @@ namespace SoldeVo
                         }
                     }
                     break;
-                // More than one feature group, or the AppNameList count against the server count,
+                // More than one feature group, or the AppGroupList count against the server count,
                 // keeps the feature groups as items. Otherwise the servers become the items with
                 // their own description list.
                 case "Servers - Feature Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerNameList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -520,10 +519,10 @@ namespace SoldeVo
                         }
                     }
                     break;
-                // More than one feature group, or the AppNameList count against the server group
+                // More than one feature group, or the AppGroupList count against the server group
                 // count, keeps the feature groups as items.
                 case "Server Groups - Feature Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -1134,10 +1133,10 @@ namespace SoldeVo
                         }
                     }
                     break;
-                // More than one feature group, or the AppNameList count against the user count,
+                // More than one feature group, or the AppGroupList count against the user count,
                 // keeps the feature groups as items.
                 case "Feature Groups - Users":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlUsers.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -1673,10 +1672,10 @@ namespace SoldeVo
                         }
                     }
                     break;
-                // More than one feature group, or the AppNameList count against the host count,
+                // More than one feature group, or the AppGroupList count against the host count,
                 // keeps the feature groups as items.
                 case "Feature Groups - Hosts":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlHosts.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
