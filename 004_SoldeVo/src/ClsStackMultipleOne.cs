@@ -1035,6 +1035,9 @@ namespace SoldeVo
                             objDSGetTemp.Tables.Clear();
                             // Every pass restarts from the shared filters. Only the field matching
                             // the stacked kind is then replaced with the current item.
+                            Obj = new SoldeVo.localhost.DataContractFlex();
+                            Obj.StartTimeFrame = strTimeFrameArray[0].ToString();
+                            Obj.EndTimeFrame = strTimeFrameArray[1].ToString();
                             Obj.AppName = strAppName;
                             Obj.ServerName = strServerName;
                             Obj.UserName = strUserName;
@@ -1160,7 +1163,7 @@ namespace SoldeVo
                                 else
                                 {
                             #region Stacked Suppose Selected
-                                    // In stacked mode, the first item's table becomes a running
+                                    // In stacked mode, the first table with data becomes a running
                                     // total. For each later item, each interval window's first
                                     // value is added into the row of the first table with the same
                                     // timestamp. Group tabs sum UsedLic, and FeatureServer tabs
@@ -1168,7 +1171,7 @@ namespace SoldeVo
                                     // row.
                                     if (DataObject.IChaartTypeSelected == 2)
                                     {
-                                        if (i == 0)
+                                        if (i == 0 || dtFirstGroup.Rows.Count == 0)
                                         {
                                             // This keeps a reference to the table, not a copy. The
                                             // later additions therefore change the data already
@@ -1199,12 +1202,12 @@ namespace SoldeVo
                                                 string ssDttm2 = tempDt.ToString("yyyy-MM-dd HH:mm:ss");
                                                 while (tempDtTime <= dtToDateTemp)
                                                 {
-                                                    if (dvFirst != null && dvFirst.Count > 0)
+                                                    if (dvFirst != null && dvFirst.Table.Rows.Count > 0)
                                                     {
                                                         dvFirst.RowFilter = "dtDateTime >= '" + ssDttm1 + "' and dtDateTime <'" + ssDttm2 + " '";
                                                         dtFirst = dvFirst.ToTable();
                                                     }
-                                                    if (dvFirstTemp != null && dvFirstTemp.Count > 0)
+                                                    if (dvFirstTemp != null && dvFirstTemp.Table.Rows.Count > 0)
                                                     {
                                                         dvFirstTemp.RowFilter = "dtDateTime >= '" + ssDttm1 + "' and dtDateTime <'" + ssDttm2 + " '";
                                                         dtSec = dvFirstTemp.ToTable();
@@ -1268,9 +1271,8 @@ namespace SoldeVo
                                         DataObject.DrillDownInfoList.Clear();
                                     }
 
-                                    // The same Obj instance is inserted for every item and then
-                                    // changed on the next pass. All entries therefore end up
-                                    // describing the last item's filters.
+                                    // A new Obj is made for every item, so each entry keeps
+                                    // its own item's filters.
                                     DataObject.DrillDownInfoList.Insert(iTabNumberToUse, Obj);
                                     bDatasetAvailable = true;
 
@@ -1712,6 +1714,9 @@ namespace SoldeVo
                     objDataSet = new DataSet();
                     objDSGetTemp = new DataSet();
 
+                    Obj = new SoldeVo.localhost.DataContractFlex();
+                    Obj.StartTimeFrame = strTimeFrameArray[0].ToString();
+                    Obj.EndTimeFrame = strTimeFrameArray[1].ToString();
                     Obj.AppName = strAppName;
                     Obj.ServerName = strServerName;
                     Obj.UserName = strUserName;
@@ -1778,6 +1783,10 @@ namespace SoldeVo
                             DataView dv = new DataView();
                             dv = objDSGetTemp.Tables[0].DefaultView;
                             dv.Sort = "dtDateTime";
+                            if (objDSGetTemp.Tables.Count > 1)
+                            {
+                                dtSecondGroup = objDSGetTemp.Tables[1];
+                            }
                             while (dtFromDateTemp < dtMaxDate)
                             {
                                 dv.RowFilter = "dtDateTime >= '" + ssDttm11 + "' and dtDateTime <='" + ssDttm21 + " '";
@@ -1819,7 +1828,7 @@ namespace SoldeVo
                         #region Stacked
                         if (DataObject.IChaartTypeSelected == 2)
                         {
-                            if (t == 0)
+                            if (t == 0 || dtFirstGroup.Rows.Count == 0)
                             {
                                 dtFirstGroup = objDataSet.Tables[0];
                             }
@@ -1843,8 +1852,6 @@ namespace SoldeVo
                                     string ssDttm2 = tempDt.ToString("yyyy-MM-dd HH:mm:ss");
                                     while (tempDtTime <= dtToDateTemp)
                                     {
-                                        // This branch has no view-count checks, so an empty first
-                                        // table simply gives empty windows.
                                         dvFirst.RowFilter = "dtDateTime >= '" + ssDttm1 + "' and dtDateTime <'" + ssDttm2 + " '";
                                         dtFirst = dvFirst.ToTable();
 
@@ -2346,6 +2353,7 @@ namespace SoldeVo
                                     }
                                     else
                                     {
+                                        objLine.Values.Add(1e-12);
                                         objLine.XValues.Add(FromDateTemp.ToOADate());
                                         jj = jj - 1;
                                     }
