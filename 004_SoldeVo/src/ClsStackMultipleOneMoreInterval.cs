@@ -942,6 +942,9 @@ namespace SoldeVo
                   // reuse the previous item's rows.
                   dsoutput.Tables.Clear();
                   tmpDs.Tables.Clear();
+                  objDataContractFlex = new DataContractFlex();
+                  objDataContractFlex.StartTimeFrame = tempArr[0].ToString();
+                  objDataContractFlex.EndTimeFrame = tempArr[1].ToString();
                   objDataContractFlex.AppName = sApp;
                   objDataContractFlex.ServerName = sServer;
                   objDataContractFlex.UserName = sUser;
@@ -1024,7 +1027,7 @@ namespace SoldeVo
                            // For stacked charts, dtChart collects one row per slot and serves as
                            // the data source for the "Total Issued Licenses" line. The first
                            // series with data seeds it.
-                           if (k == 0)
+                           if (k == 0 || dtChart.Rows.Count == 0)
                            {
                               dtChart = dsoutput.Tables[0];
                            }
@@ -1032,13 +1035,6 @@ namespace SoldeVo
                            {
                               dtMinDate = Convert.ToDateTime(dtFromDate.ToShortDateString() + " " + tempArr[0].ToString());
                               dtMaxDate = Convert.ToDateTime(dtFromDate.ToShortDateString() + " " + tempArr[1].ToString());
-
-                              // If the first series had no data, dtChart is still empty here, so
-                              // this series seeds it instead of being added to nothing.
-                              if (dtChart.Rows.Count == 0)
-                              {
-                                 dtChart = dsoutput.Tables[0];
-                              }
 
                               // This loop walks each day in the range and, within that day, each
                               // slot of the daily time window. The two cursors move forward one
@@ -1213,9 +1209,8 @@ namespace SoldeVo
                         {
                            DataObject.DrillDownInfoList.Clear();
                         }
-                        // The same objDataContractFlex instance is inserted on every pass and
-                        // mutated in the next one, so all inserted entries end up with the last
-                        // series' filters.
+                        // A new objDataContractFlex is made on every pass, so each inserted
+                        // entry keeps its own series' filters.
                         DataObject.DrillDownInfoList.Insert(intCntr, objDataContractFlex);
 
 
@@ -1758,6 +1753,9 @@ namespace SoldeVo
                {
                   dsoutput = new DataSet();
                   tmpDs = new DataSet();
+                  objDataContractFlex = new DataContractFlex();
+                  objDataContractFlex.StartTimeFrame = tempArr[0].ToString();
+                  objDataContractFlex.EndTimeFrame = tempArr[1].ToString();
                   objDataContractFlex.AppName = sApp;
                   objDataContractFlex.ServerName = sServer;
                   objDataContractFlex.UserName = sUser;
@@ -1830,11 +1828,7 @@ namespace SoldeVo
 
                         if (DataObject.IChaartTypeSelected == 2)
                         {
-                           if (k == 0)
-                           {
-                              dtChart = dsoutput.Tables[0];
-                           }
-                           else if (DataObject.BOneDayInterval || DataObject.StrInterval.ToUpper().Contains("WEEK") || DataObject.StrInterval.ToUpper().Contains("MONTH") || DataObject.StrInterval.ToUpper().Contains("YEAR") || DataObject.StrInterval.ToUpper().Contains("DAY"))
+                           if (k == 0 || dtChart.Rows.Count == 0)
                            {
                               dtChart = dsoutput.Tables[0];
                            }
