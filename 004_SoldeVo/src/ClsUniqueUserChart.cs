@@ -1011,8 +1011,8 @@ namespace SoldeVo
                         dtHolder = System.Convert.ToDateTime(ds.Tables[0].Rows[0]["dtDateTime"].ToString());
                     }
                     // This is the step in minutes. A day is 1440 minutes, a week 10080, and a year
-                    // 525600 (365 days). 43830 is an average month (525960 / 12), but month steps
-                    // actually use AddMonths below. Any other value must be a bare number left
+                    // 525600 (365 days). 43830 is an average month (525960 / 12), but month and year
+                    // steps actually use AddMonths below. Any other value must be a bare number left
                     // over from the "minutes" strip above.
                     int iInterval = 0;
                     if (DataObject.StrInterval == "1 day")
@@ -1049,9 +1049,9 @@ namespace SoldeVo
                                 lineSeries1.Values.Add(System.Convert.ToInt32(System.Convert.ToInt32(ds.Tables[0].Rows[i]["UniqueUser"].ToString())));
                                 lineSeries1.XValues.Add(DeletedDate.ToOADate());
                             }
-                            if (DataObject.StrInterval == "1 month")
+                            if (DataObject.StrInterval == "1 month" || DataObject.StrInterval == "1 year")
                             {
-                                dtHolder = dtHolder.AddMonths(1);
+                                dtHolder = dtHolder.AddMonths(DataObject.StrInterval == "1 year" ? 12 : 1);
                             }
                             else
                             {
@@ -1070,9 +1070,9 @@ namespace SoldeVo
                                 lineSeries1.Values.Add(0);
                                 lineSeries1.XValues.Add(dtHolder.ToOADate());
                             }
-                            if (DataObject.StrInterval == "1 month")
+                            if (DataObject.StrInterval == "1 month" || DataObject.StrInterval == "1 year")
                             {
-                                dtHolder = dtHolder.AddMonths(1);
+                                dtHolder = dtHolder.AddMonths(DataObject.StrInterval == "1 year" ? 12 : 1);
                                 i--;
 
                             }
