@@ -561,6 +561,7 @@ namespace SoldeVo
 
                     if (ItemDescList[l].ToString().Contains("<Unassigned>"))
                     {
+                        ItemDescList = new ArrayList(ItemDescList);
                         ItemDescList[l] = ItemDescList[l].ToString().Replace("<Unassigned>", "Unassigned");
                     }
 
@@ -654,9 +655,12 @@ namespace SoldeVo
                     DataObject.ArlCreatedDateTime.Add(HeaderLable);
                     DataObject.ICurrentChartType.Add(DataObject.IChaartTypeSelected);
 
-                    // The same request object is reused for every item. All base filters are reset
+                    // A new request object is made for every item. All base filters are reset
                     // on each pass, so the item value set for the previous item does not carry
                     // over into this one.
+                    objData = new localhost.DataContractFlex();
+                    objData.StartTimeFrame = Time[0].ToString();
+                    objData.EndTimeFrame = Time[1].ToString();
                     objData.AppName = appName;
                     objData.ServerName = serverName;
                     objData.UserName = userName;
@@ -1524,7 +1528,7 @@ namespace SoldeVo
                 case "Feature Groups - User Groups":
                     #region Feature Groups - User Groups
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.UserGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -1552,7 +1556,7 @@ namespace SoldeVo
                 case "Feature Groups - Host Groups":
                     #region Feature Groups - Host Groups
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.HostGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -1579,7 +1583,7 @@ namespace SoldeVo
                 case "Servers - Feature Groups":
                     #region Servers - Feature Groups
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerNameList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -1606,7 +1610,7 @@ namespace SoldeVo
                 case "Server Groups - Feature Groups":
                     #region Server Groups - Feature Groups
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -2070,7 +2074,7 @@ namespace SoldeVo
                 case "Feature Groups - Users":
                     #region Feature Groups - Users
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlUsers.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
@@ -2481,7 +2485,7 @@ namespace SoldeVo
                 case "Feature Groups - Hosts":
                     #region Feature Groups - Hosts
                     //CHeck for feature if more than one then , consider it. Otherwise for User Grp if the count is more than one then take it.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlHosts.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count)
                     {
                         ItemList = DataObject.AppGroupList;
                         ItemDescList = DataObject.AppGroupList;
