@@ -788,7 +788,7 @@ namespace SoldeVo
 				{
 					DataObject.ICurrentChartType = new ArrayList();
 				}
-				DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+				DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 				DataObject.ArlCreatedDateTime.Add(chartLabel4);
 				DataObject.ICurrentChartType.Add(DataObject.IChaartTypeSelected);
 

@@ -59,7 +59,7 @@ namespace SoldeVo
             // Strips the word "minutes" from the interval text. What is left is compared with
             // "60", "30", "20", "10" and "6", and is parsed as a number of minutes when gaps are
             // filled in the per-item charts.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
             // The two tabs keep their filters in different DataObject fields. Any other tab leaves
             // every filter empty.
             if (DataObject.SelectedTabName == "FeatureServer")

@@ -97,7 +97,7 @@ namespace SoldeVo
                     DataObject.ICurrentChartType = new ArrayList();
                 }
 
-                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
                 if (DataObject.SelectedTabName == "FeatureServer")
                 {
                     strFeatureName = DataObject.AppName;

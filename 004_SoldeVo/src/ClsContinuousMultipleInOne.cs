@@ -123,7 +123,7 @@ namespace SoldeVo
             }
             // StrInterval holds either a number of minutes or a word period such as "1 week".
             // Removing "minutes" leaves a bare number that AddMinutes parses later.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
             if (DataObject.SelectedTabName == "FeatureServer")
             {
                 strRetAppName = DataObject.AppName;

@@ -122,7 +122,7 @@ namespace SoldeVo
 
             // "minutes" is stripped so that the interval compares as a bare number such as "60".
             // The stripped value is also what is sent to the service.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
             // Only the two tab names are handled. For any other name, every filter string stays
             // empty, and each item is then sent with only its own selection field set by the

@@ -89,7 +89,7 @@ namespace SoldeVo
             // StrInterval is reduced to the bare number, such as "60 minutes" to "60". The warning
             // branches below compare against these plain values, and the value is sent to the
             // service as is.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
             if (DataObject.GroupName.Contains("Features"))
             {
                 if (DataObject.HoursFeature)

@@ -113,7 +113,7 @@ namespace SoldeVo
             // Interval arrives as text such as "60minutes". The suffix is removed so the later
             // comparisons with "60", "30", "20", "10" and "6" match, and the bare number is sent
             // to the service.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
             try
             {

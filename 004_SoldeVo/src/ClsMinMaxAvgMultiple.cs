@@ -90,7 +90,7 @@ namespace SoldeVo
 			// Minute intervals arrive as text such as "60minutes"; stripping the word leaves "60",
 			// which the checks below compare against. Day, week, month and year intervals keep
 			// their text ("1 week" and so on).
-			DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+			DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 			// Only "FeatureServer" and "Group" fill the filter strings. For any other tab name
 			// they all stay empty, so every item is skipped unless the per-item override below
 			// sets a field.

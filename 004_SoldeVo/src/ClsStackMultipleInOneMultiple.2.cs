@@ -89,7 +89,7 @@ namespace SoldeVo
             }
             // The interval arrives with a "minutes" suffix. Removing it leaves a number that is
             // parsed as minutes throughout the method.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
             try
             {
                 if (DataObject.SelectedTabName == "FeatureServer")

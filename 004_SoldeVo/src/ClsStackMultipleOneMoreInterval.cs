@@ -90,7 +90,7 @@ namespace SoldeVo
          {
             DataObject.ICurrentChartType = new ArrayList();
          }
-         DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+         DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
          try
          {

@@ -85,7 +85,7 @@ namespace SoldeVo
                 // below and parsed with Convert.ToInt32 when the zero-fill step is worked out.
                 // Named intervals such as "1 week" or "1 month" do not contain "minutes" and pass
                 // through unchanged.
-                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
                 // Each tab keeps its selection in different DataObject members. Any other tab name
                 // leaves every selection string empty, which makes the method return early at the

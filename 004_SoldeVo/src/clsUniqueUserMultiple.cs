@@ -127,7 +127,7 @@ namespace SoldeVo
                 // The interval comparisons below test bare numbers such as "60" or "30" and the
                 // words "1 week", "1 month" and "1 year". This strips the "minutes" unit so minute
                 // intervals can match those tests.
-                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
                 // The selected tab decides which DataObject fields supply the base filter. A tab
                 // name other than these two leaves every filter empty apart from the item that

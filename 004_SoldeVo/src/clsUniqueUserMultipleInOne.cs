@@ -99,7 +99,7 @@ namespace SoldeVo
                 }
                 // Strips the word "minutes" so that later checks can compare the bare interval
                 // text.
-                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+                DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
 
                 if (DataObject.SelectedTabName == "FeatureServer")
                 {                    

@@ -81,7 +81,7 @@ namespace SoldeVo
                 DataObject.ICurrentChartType = new ArrayList();
             // The interval is kept as a bare number, so "60minutes" becomes "60" for the checks
             // below.
-            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "");
+            DataObject.StrInterval = DataObject.StrInterval.Replace("minutes", "").Trim();
             if (DataObject.SelectedTabName == "FeatureServer")
             {
                 strApp = DataObject.AppName;
