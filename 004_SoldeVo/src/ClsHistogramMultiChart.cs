@@ -359,7 +359,10 @@ namespace SoldeVo
                 // The angle brackets are removed from "<Unassigned>" before the title is built.
                 // Otherwise the markup escaping below would show them as literal text.
                 if (this.ItemDescList[i].ToString().Contains("<Unassigned>"))
+                {
+                    this.ItemDescList = new ArrayList(this.ItemDescList);
                     this.ItemDescList[i] = this.ItemDescList[i].ToString().Replace("<Unassigned>", "Unassigned");
+                }
                 if (TitlePart2.Contains("<Unassigned>"))
                     TitlePart2 = TitlePart2.Replace("<Unassigned>", "Unassigned");
                 if (TitlePart3.Contains("<Unassigned>"))
@@ -640,9 +643,12 @@ namespace SoldeVo
                 // One chart-type entry is kept per chart, in step with ArlCreatedDateTime.
                 DataObject.ICurrentChartType.Add(DataObject.IChaartTypeSelected);
 
-                // The same contract object is reused on every pass. All filter fields are
+                // A new contract object is made on every pass. All filter fields are
                 // reassigned here first, so the previous item's override from the switch below
                 // does not carry over.
+                objDataContract = new SoldeVo.localhost.DataContractFlex();
+                objDataContract.StartTimeFrame = CurrentWeek[0].ToString();
+                objDataContract.EndTimeFrame = CurrentWeek[1].ToString();
                 objDataContract.AppName = strAppName;
                 objDataContract.ServerName = strServerName;
                 objDataContract.UserName = strUserName;
@@ -1442,9 +1448,9 @@ namespace SoldeVo
                     break;
 
                 case "Feature Groups - User Groups":
-                    // This test compares AppNameList, not AppGroupList, against the user groups,
-                    // so the feature-name count also decides whether feature groups lead.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.UserGroupList.Count)
+                    // This test compares AppGroupList against the user groups, so the
+                    // feature-group count decides whether feature groups lead.
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
@@ -1483,7 +1489,7 @@ namespace SoldeVo
                     break;
 
                 case "Feature Groups - Host Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.HostGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
@@ -1522,9 +1528,9 @@ namespace SoldeVo
                     break;
 
                 case "Servers - Feature Groups":
-                    // This test uses the feature-name count, while the tabs come from
+                    // This test uses the feature-group count, as the tabs come from
                     // AppGroupList.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerNameList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
@@ -1566,7 +1572,7 @@ namespace SoldeVo
                     break;
 
                 case "Server Groups - Feature Groups":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
@@ -2248,9 +2254,9 @@ namespace SoldeVo
                     break;
 
                 case "Feature Groups - Users":
-                    // As with the other feature-group pairs, the feature-name count is compared
+                    // As with the other feature-group pairs, the feature-group count is compared
                     // here.
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlUsers.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
@@ -2851,7 +2857,7 @@ namespace SoldeVo
                     break;
 
                 case "Feature Groups - Hosts":
-                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlHosts.Count)
+                    if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count)
                     {
                         this.ItemList = DataObject.AppGroupList;
                         this.ItemDescList = DataObject.AppGroupList;
