@@ -1943,11 +1943,11 @@ namespace SoldeVo
                     #region Getting Labels For Hour Chart
 
 
-                    // This writes back into DataObject.HoursItemDescList, because AlItemDescList
-                    // was assigned that same list just above. Later readers of the list see
-                    // "Unassigned" without angle brackets.
+                    // AlItemDescList was assigned DataObject.HoursItemDescList just above, so it is
+                    // copied before the write and the caller's list is left unchanged.
                     if (AlItemDescList[iArrCnt].ToString().Contains("<Unassigned>"))
                     {
+                        AlItemDescList = new ArrayList(AlItemDescList);
                         AlItemDescList[iArrCnt] = AlItemDescList[iArrCnt].ToString().Replace("<Unassigned>", "Unassigned");
                     }
                     if (strHourHourHeader.Contains("<Unassigned>"))
