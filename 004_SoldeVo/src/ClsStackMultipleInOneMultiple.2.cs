@@ -845,6 +845,9 @@ namespace SoldeVo
                     {
                         ds.Tables.Clear();
                         dsCap.Tables.Clear();
+                        objRemote = new DataContractFlex();
+                        objRemote.StartTimeFrame = arrTimeFrame[0].ToString();
+                        objRemote.EndTimeFrame = arrTimeFrame[1].ToString();
                         objRemote.AppName = strAppName;
                         objRemote.ServerName = strServerName;
                         objRemote.UserName = strUserName;
@@ -969,11 +972,11 @@ namespace SoldeVo
                             else
                             {
                                 // For the stacked type (2), dtblUsed collects the running total
-                                // across items. The first item's table becomes the base, and each
+                                // across items. The first table with data becomes the base, and each
                                 // later item's value is added into the matching slot of that base.
                                 if (DataObject.IChaartTypeSelected == 2)
                                 {
-                                    if (j == 0)
+                                    if (j == 0 || dtblUsed.Rows.Count == 0)
                                     {
                                         dtblUsed = ds.Tables[0];
                                     }
@@ -981,14 +984,6 @@ namespace SoldeVo
                                     {
                                         dt1 = Convert.ToDateTime(dat.ToShortDateString() + " " + arrTimeFrame[0].ToString());
                                         dt3 = Convert.ToDateTime(dat.ToShortDateString() + " " + arrTimeFrame[1].ToString());
-                                        // If earlier items left the base empty, the current item's
-                                        // table is taken as the base. Its values are then also
-                                        // added onto themselves by the loop below, because the
-                                        // base and the current table are the same table.
-                                        if (dtblUsed.Rows.Count <= 0)
-                                        {
-                                            dtblUsed = ds.Tables[0];
-                                        }
                                         while (dt1 < dtToDate)
                                         {
                                             DataTable totalUsed = new DataTable();
@@ -1084,9 +1079,8 @@ namespace SoldeVo
                                     {
                                         DataObject.DrillDownInfoList.Clear();
                                     }
-                                    // The same objRemote instance is inserted for every item and
-                                    // then changed on the next pass. The list therefore holds a
-                                    // reference to one object, not a snapshot per item.
+                                    // A new objRemote is made for every item, so the list holds
+                                    // one request per item.
                                     DataObject.DrillDownInfoList.Insert(iTabCount, objRemote);
                                     bTabName = true;
 
@@ -1517,6 +1511,9 @@ namespace SoldeVo
                         // starts with an empty ds.
                         ds = new DataSet();
                         dsCap = new DataSet();
+                        objRemote = new DataContractFlex();
+                        objRemote.StartTimeFrame = arrTimeFrame[0].ToString();
+                        objRemote.EndTimeFrame = arrTimeFrame[1].ToString();
                         objRemote.AppName = strAppName;
                         objRemote.ServerName = strServerName;
                         objRemote.UserName = strUserName;
@@ -1624,7 +1621,7 @@ namespace SoldeVo
                             {
                                 if (DataObject.IChaartTypeSelected == 2)
                                 {
-                                    if (j == 0)
+                                    if (j == 0 || dtblUsed.Rows.Count == 0)
                                     {
                                         dtblUsed = ds.Tables[0];
                                     }
@@ -1632,10 +1629,6 @@ namespace SoldeVo
                                     {
                                         dt1 = Convert.ToDateTime(dat.ToShortDateString() + " " + arrTimeFrame[0].ToString());
                                         dt3 = Convert.ToDateTime(dat.ToShortDateString() + " " + arrTimeFrame[1].ToString());
-                                        if (dtblUsed.Rows.Count <= 0)
-                                        {
-                                            dtblUsed = ds.Tables[0];
-                                        }
                                         while (dt1 < dtToDate)
                                         {
                                             DataTable totalUsed = new DataTable();
@@ -2419,6 +2412,7 @@ namespace SoldeVo
 
                     if (arlAppDescList[iScript].ToString().Contains("<Unassigned>"))
                     {
+                        arlAppDescList = new ArrayList(arlAppDescList);
                         arlAppDescList[iScript] = arlAppDescList[iScript].ToString().Replace("<Unassigned>", "Unassigned");
                     }
                     if (strTitleChartGroup.Contains("<Unassigned>"))
