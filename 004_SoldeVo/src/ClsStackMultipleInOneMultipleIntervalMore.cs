@@ -772,10 +772,13 @@ namespace SoldeVo
             {
                 for (int i1 = 0; i1 < lstName.Count; i1++)
                 {
-                    // objData is reused for every item. Each pass resets all filters, then
+                    // A new objData is made for every item. Each pass sets all filters, then
                     // overrides only the one for the current item.
                     dsTmpOne.Tables.Clear();
                     ds.Tables.Clear();
+                    objData = new DataContractFlex();
+                    objData.StartTimeFrame = timeFrame[0].ToString();
+                    objData.EndTimeFrame = timeFrame[1].ToString();
                     objData.AppName = appname;
                     objData.ServerName = servername;
                     objData.UserName = username;
@@ -851,10 +854,10 @@ namespace SoldeVo
 
                             if (DataObject.IChaartTypeSelected == 2)
                             {
-                                // For chart type 2, the first item's table becomes dt. Each later
+                                // For chart type 2, the first table with data becomes dt. Each later
                                 // item's values are added into dt slot by slot, so dt ends up
                                 // holding the totals drawn as "Total Issued Licenses".
-                                if (i1 == 0)
+                                if (i1 == 0 || dt.Rows.Count == 0)
                                 {
                                     dt = dsTmpOne.Tables[0];
                                 }
@@ -862,12 +865,6 @@ namespace SoldeVo
                                 {
                                     minDate = Convert.ToDateTime(fromDate.ToShortDateString() + " " + timeFrame[0].ToString());
                                     dtMax = Convert.ToDateTime(fromDate.ToShortDateString() + " " + timeFrame[1].ToString());
-                                    // If the first item had no data, dt is still empty, so this
-                                    // item's table seeds it instead.
-                                    if (dt.Rows.Count <= 0)
-                                    {
-                                        dt = dsTmpOne.Tables[0];
-                                    }
                                     // The outer loop steps one day at a time. The inner loop walks
                                     // the interval slots inside that day's time frame.
                                     while (minDate < toDate)
@@ -1440,6 +1437,9 @@ namespace SoldeVo
                 {
                     ds = new DataSet();
                     dsTmpOne = new DataSet();
+                    objData = new DataContractFlex();
+                    objData.StartTimeFrame = timeFrame[0].ToString();
+                    objData.EndTimeFrame = timeFrame[1].ToString();
                     objData.AppName = appname;
                     objData.ServerName = servername;
                     objData.UserName = username;
@@ -1512,7 +1512,7 @@ namespace SoldeVo
                                 // In area mode, day, week, month and year intervals take dt
                                 // straight from the current item instead of summing. Only minute
                                 // intervals are accumulated into a total.
-                                if (i1 == 0 || (DataObject.BOneDayInterval) || (DataObject.StrInterval.ToUpper().Contains("WEEK")) || (DataObject.StrInterval.ToUpper().Contains("MONTH")) || (DataObject.StrInterval.ToUpper().Contains("YEAR")) || (DataObject.StrInterval.ToUpper().Contains("DAY")))
+                                if (i1 == 0 || dt.Rows.Count == 0 || (DataObject.BOneDayInterval) || (DataObject.StrInterval.ToUpper().Contains("WEEK")) || (DataObject.StrInterval.ToUpper().Contains("MONTH")) || (DataObject.StrInterval.ToUpper().Contains("YEAR")) || (DataObject.StrInterval.ToUpper().Contains("DAY")))
                                 {
                                     dt = dsTmpOne.Tables[0];
                                 }
@@ -2606,6 +2606,9 @@ namespace SoldeVo
             // three advance together.
             for (; iTabNo < iLastTab; iTabNo++, iTab++, iItem++)
             {
+                objData = new DataContractFlex();
+                objData.StartTimeFrame = timeFrame[0].ToString();
+                objData.EndTimeFrame = timeFrame[1].ToString();
                 #region Specific Setting For Chart
 
                 chartControl[iTab] = new ChartControl();
@@ -2804,6 +2807,7 @@ namespace SoldeVo
                 ////Header title for the chart
                 if (lstDesc[iItem].ToString().Contains("<Unassigned>"))
                 {
+                    lstDesc = new ArrayList(lstDesc);
                     lstDesc[iItem] = lstDesc[iItem].ToString().Replace("<Unassigned>", "Unassigned");
                 }
 
@@ -3069,8 +3073,10 @@ namespace SoldeVo
                             // returns them. Otherwise it asks the service for a maximum by name.
                             if (ds.Tables[1].Rows.Count > 0)
                             {
-                                objData.AppGroup = fsFeatureGroupList;
-                                objData.ServerGroup = fsServerGroupList;
+                                if (strSelectedType != "Feature Groups")
+                                    objData.AppGroup = fsFeatureGroupList;
+                                if (strSelectedType != "Server Groups")
+                                    objData.ServerGroup = fsServerGroupList;
                                 iChartMaxLic = Convert.ToInt32(ds.Tables[1].Compute("max(MaxLic)", string.Empty));
                             }
                             else
@@ -3099,7 +3105,8 @@ namespace SoldeVo
                         }
                         else if (DataObject.SelectedTabName == "FeatureServer")
                         {
-                            objData.AppGroup = fsFeatureGroupList;
+                            if (strSelectedType != "Feature Groups")
+                                objData.AppGroup = fsFeatureGroupList;
                             object iMLic = dsTmpOne.Tables[0].Compute("max(MaxLic)", string.Empty);
                             iChartMaxLic = Convert.ToInt64(iMLic);
                             iMaxLic = Convert.ToInt64(iMLic);
@@ -3109,11 +3116,11 @@ namespace SoldeVo
                         // If both kinds of group are named, the server group takes precedence.
                         if (DataObject.GroupName.Contains("Feature Groups"))
                         {
-                            iGroupMaxLic = us.GetAppGroupMaxLic(fsFeatureGroupList);
+                            iGroupMaxLic = us.GetAppGroupMaxLic(strSelectedType == "Feature Groups" ? lstName[iItem].ToString() : fsFeatureGroupList);
                         }
                         if (DataObject.GroupName.Contains("Server Groups"))
                         {
-                            iGroupMaxLic = us.GetServGroupMaxLic(fsServerGroupList);
+                            iGroupMaxLic = us.GetServGroupMaxLic(strSelectedType == "Server Groups" ? lstName[iItem].ToString() : fsServerGroupList);
                         }
                         DataObject.IMaxLic = iMaxLic;
                     }
@@ -3226,13 +3233,13 @@ namespace SoldeVo
                                         lineSeries.XValues.Add(dtTime.ToOADate());
                                     }
                                 }
-                                // Linger feeds the series labelled "Borrow". Blank values are not
-                                // added as Y values.
+                                // Linger feeds the series labelled "Borrow". Blank values add no
+                                // Y or X value.
                                 if (!(ds.Tables[0].Rows[i2]["Linger"].ToString().Trim().Equals(string.Empty)))
                                 {
                                     lineSeriesMaxLic.Values.Add(Convert.ToInt32(ds.Tables[0].Rows[i2]["Linger"].ToString()));
+                                    lineSeriesMaxLic.XValues.Add((Convert.ToDateTime(ds.Tables[0].Rows[i2]["dtDateTime"].ToString())).ToOADate());
                                 }
-                                lineSeriesMaxLic.XValues.Add((Convert.ToDateTime(ds.Tables[0].Rows[i2]["dtDateTime"].ToString())).ToOADate());
                                 // Denial columns are optional in the result. Only non-zero counts
                                 // are plotted as markers.
                                 if (ds.Tables[0].Columns.Contains("Denials"))
@@ -3530,8 +3537,10 @@ namespace SoldeVo
                             iMaxLic = Convert.ToInt64(ds.Tables[0].Compute("max(UsedLic)", string.Empty));
                             if (ds.Tables[1].Rows.Count > 0)
                             {
-                                objData.AppGroup = fsFeatureGroupList;
-                                objData.ServerGroup = fsServerGroupList;
+                                if (strSelectedType != "Feature Groups")
+                                    objData.AppGroup = fsFeatureGroupList;
+                                if (strSelectedType != "Server Groups")
+                                    objData.ServerGroup = fsServerGroupList;
                                 iChartMaxLic = Convert.ToInt32(ds.Tables[1].Compute("max(MaxLic)", string.Empty));
                             }
                             else
@@ -3557,7 +3566,8 @@ namespace SoldeVo
                         }
                         else if (DataObject.SelectedTabName == "FeatureServer")
                         {
-                            objData.AppGroup = fsFeatureGroupList;
+                            if (strSelectedType != "Feature Groups")
+                                objData.AppGroup = fsFeatureGroupList;
                             object iMLic = ds.Tables[0].Compute("max(MaxLic)", string.Empty);
                             iChartMaxLic = Convert.ToInt64(iMLic);
                             iMaxLic = Convert.ToInt64(iMLic);
@@ -3565,11 +3575,11 @@ namespace SoldeVo
 
                         if (DataObject.GroupName.Contains("Feature Groups"))
                         {
-                            iGroupMaxLic = us.GetAppGroupMaxLic(fsFeatureGroupList);
+                            iGroupMaxLic = us.GetAppGroupMaxLic(strSelectedType == "Feature Groups" ? lstName[iItem].ToString() : fsFeatureGroupList);
                         }
                         if (DataObject.GroupName.Contains("Server Groups"))
                         {
-                            iGroupMaxLic = us.GetServGroupMaxLic(fsServerGroupList);
+                            iGroupMaxLic = us.GetServGroupMaxLic(strSelectedType == "Server Groups" ? lstName[iItem].ToString() : fsServerGroupList);
                         }
                     }
                     catch (Exception exc)
@@ -3652,9 +3662,9 @@ namespace SoldeVo
                                 areaSeriesSecond.XValues.Add(dtTime.ToOADate());
                                 if (DataObject.SelectedTabName != "Group")
                                 {
-                                    // Area mode reads table 1 by the same row index as table 0.
-                                    // The catch skips points when table 1 is shorter.
-                                    long iMaxValue = iGroupMaxLic == 0 ? Convert.ToInt64(ds.Tables[1].Rows[i2]["MaxLic"].ToString()) : iGroupMaxLic;
+                                    // Area mode reads table 1 by the same row index as table 0,
+                                    // or its last row past the end.
+                                    long iMaxValue = iGroupMaxLic == 0 ? Convert.ToInt64(ds.Tables[1].Rows[Math.Min(i2, ds.Tables[1].Rows.Count - 1)]["MaxLic"].ToString()) : iGroupMaxLic;
                                     areaSeriesTicket.Values.Add(iMaxValue);
                                     areaSeriesTicket.XValues.Add(dtTime.ToOADate());
                                 }
@@ -3669,8 +3679,8 @@ namespace SoldeVo
                                 if (!(ds.Tables[0].Rows[i2]["Linger"].ToString().Trim().Equals(string.Empty)))
                                 {
                                     areaSeriesMaxLic.Values.Add(Convert.ToInt32(ds.Tables[0].Rows[i2]["Linger"].ToString()));
+                                    areaSeriesMaxLic.XValues.Add((Convert.ToDateTime(ds.Tables[0].Rows[i2]["dtDateTime"].ToString())).ToOADate());
                                 }
-                                areaSeriesMaxLic.XValues.Add((Convert.ToDateTime(ds.Tables[0].Rows[i2]["dtDateTime"].ToString())).ToOADate());
                                 if (ds.Tables[0].Columns.Contains("Denials"))
                                 {
                                     if (Convert.ToInt32(ds.Tables[0].Rows[i2]["Denials"].ToString()) != 0)
