@@ -813,8 +813,11 @@ namespace SoldeVo
                     {
                         ds = new DataSet();
 
-                        // Every field is reset on each pass, because the same contract object is
-                        // reused and the previous entry's value would otherwise remain.
+                        // A new contract object is made on each pass and every field is reset, so
+                        // the previous entry's value does not remain.
+                        objDataContractFlex = new localhost.DataContractFlex();
+                        objDataContractFlex.StartTimeFrame = sDateTime[0].ToString();
+                        objDataContractFlex.EndTimeFrame = sDateTime[1].ToString();
                         objDataContractFlex.AppName = AppName;
                         objDataContractFlex.ServerName = ServerName;
                         objDataContractFlex.UserName = UserName;
@@ -894,8 +897,7 @@ namespace SoldeVo
 
 
                             // Outside new-tab mode, only the latest entry's request is kept for
-                            // drill-down. The same contract object is inserted at iTab on every
-                            // pass.
+                            // drill-down. Each pass inserts its own contract object at iTab.
                             if (DataObject.BNewChartinNewtabChecked == false)
                             {
                                 DataObject.DrillDownInfoList.Clear();
@@ -1376,6 +1378,9 @@ namespace SoldeVo
                     for (int i = 0; i < MultipleInOnelist.Count; i++)
                     {
                         ds = new DataSet();
+                        objDataContractFlex = new localhost.DataContractFlex();
+                        objDataContractFlex.StartTimeFrame = sDateTime[0].ToString();
+                        objDataContractFlex.EndTimeFrame = sDateTime[1].ToString();
                         objDataContractFlex.AppName = AppName;
                         objDataContractFlex.ServerName = ServerName;
                         objDataContractFlex.UserName = UserName;
