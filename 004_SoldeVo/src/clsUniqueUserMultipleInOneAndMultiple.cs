@@ -842,6 +842,9 @@ namespace SoldeVo
                 for (int iCount = 0; iCount < arlappName.Count; iCount++)
                 {
                     dtaAppRate = new DataSet();
+                    objData = new localhost.DataContractFlex();
+                    objData.StartTimeFrame = strTimeFrame[0].ToString();
+                    objData.EndTimeFrame = strTimeFrame[1].ToString();
                     // All filters are reset from the base selection on every pass, and then only
                     // the dimension being iterated is replaced by the current item.
                     objData.AppName = strApp;
@@ -1446,6 +1449,9 @@ namespace SoldeVo
                 for (int i1 = 0; i1 < arlappName.Count; i1++)
                 {
                     dtaAppRate = new DataSet();
+                    objData = new localhost.DataContractFlex();
+                    objData.StartTimeFrame = strTimeFrame[0].ToString();
+                    objData.EndTimeFrame = strTimeFrame[1].ToString();
                     objData.AppName = strApp;
                     objData.ServerName = strServer;
                     objData.UserName = strUser1;
@@ -2700,6 +2706,7 @@ namespace SoldeVo
                 // built from it, so only later uses see the cleaned value.
                 if (arlappNameDesc[itemIndex].ToString().Contains("<Unassigned>"))
                 {
+                    arlappNameDesc = new ArrayList(arlappNameDesc);
                     arlappNameDesc[itemIndex] = arlappNameDesc[itemIndex].ToString().Replace("<Unassigned>", "Unassigned");
                 }
                 if (strFooterAppServerDesc.Contains("<Unassigned>"))
@@ -2775,6 +2782,9 @@ namespace SoldeVo
                 DataObject.ICurrentChartType.Add(DataObject.IChaartTypeSelected);
 
 
+                objData = new localhost.DataContractFlex();
+                objData.StartTimeFrame = strTimeFrame[0].ToString();
+                objData.EndTimeFrame = strTimeFrame[1].ToString();
                 objData.AppName = strApp;
                 objData.ServerName = strServer;
                 objData.UserName = strUser1;
