@@ -56,6 +56,7 @@ namespace MileRex.Tests
         [InlineData("ClsPerDayMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsStackMultipleInOneMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features;IChaartTypeSelected=2;BFillEffectChecked=true;AppNameList=NONE,CAD_DESIGN;AppNameDescList=NONE,CAD_DESIGN")]
         [InlineData("ClsUniqueUserChart", "")]
         [InlineData("clsUniqueUserMultiple", "GroupName=Servers - Features")]
         [InlineData("clsUniqueUserMultipleInOne", "GroupName=Features - Servers;MultipleInOne=Servers;ServerNameList=LICSRV01,LICSRV02;ServerNameDescList=LICSRV01,LICSRV02")]
