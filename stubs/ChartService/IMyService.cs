@@ -1,5 +1,5 @@
 // Stand-in for the FlexReport Chart Service ("FENROTOR FlexReport Chart Service.exe"): the service contract,
-// with only the operations this repository calls, named and namespaced as 004_SoldeVo/src/localhost/IMyService.cs
+// with only the operations this repository calls, named and namespaced as SoldeVo/src/localhost/IMyService.cs
 // so that the actions on the wire are http://tempuri.org/IMyService/<operation>.
 using System.Data;
 using System.ServiceModel;

@@ -1,7 +1,7 @@
 // Stand-in for the FlexReport Chart Service ("FENROTOR FlexReport Chart Service.exe"): the operations. Each call
 // reads the usage log the config names (one row per sample of a checked-out licence, as the Sampling Service writes
 // UserDetailedLogTemp), keeps the rows the caller's DataContractFlex selects and sums them into the tables and
-// columns the chart classes of 004_SoldeVo read. dtDateTime is a DateTime column, as the charts' casts expect.
+// columns the chart classes of SoldeVo read. dtDateTime is a DateTime column, as the charts' casts expect.
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,5 +1,5 @@
 // Stand-in for the FlexReport Chart Service ("FENROTOR FlexReport Chart Service.exe"), the WCF server behind
-// SoldeVo.localhost.IMyService (004_SoldeVo/src/localhost) and JalroLio.localhost.MyService that is not part of this
+// SoldeVo.localhost.IMyService (SoldeVo/src/localhost) and JalroLio.localhost.MyService that is not part of this
 // repository. It hosts IMyService on basicHttpBinding at the BaseAddress of its .exe.config and answers from the
 // usage log the config names (MyService.cs). Stop it with Ctrl+C or by ending its process.
 using System;

@@ -1,6 +1,6 @@
 // Stands in for Microsoft.Practices.EnterpriseLibrary.Data (the Enterprise Library Data Access
 // Application Block), which no package registry serves. It holds only what the Sampling service
-// (002_PelbeRix Service1) calls, done through plain ADO.NET with the provider the configuration
+// (PelbeRix Service1) calls, done through plain ADO.NET with the provider the configuration
 // names.
 using System.Configuration;
 using System.Data;

@@ -1,5 +1,5 @@
 -- Part of the SQL Server stand-in (sqlserver.py): the tables of the FlexReport database that the
--- Sampling service's pass reads and writes, with the columns that 002_PelbeRix/src/Service1.cs
+-- Sampling service's pass reads and writes, with the columns that PelbeRix/src/Service1.cs
 -- names. The types are SQL Server's; the stand-in reports them to the client.
 create table tblAppName (appId int, AppName nvarchar(100));
 create table tblServerNames (serverID int, serverName nvarchar(100));
@@ -11,8 +11,8 @@ create table tblUserDetailedLogPrev (ServerName nvarchar(100), UserName nvarchar
     CheckedOutDate datetime, DateField datetime, lingerDate datetime, LicHandle int, Licenses int);
 create table UserDetailedLogTemp (ServerName nvarchar(100), UserName nvarchar(100), UserHost nvarchar(100), AppName nvarchar(100),
     DateField datetime, LingerValue int, Licenses int, ID int);
--- SQL Server's catalogue as the Service Configurator (003_JalroLio) reads it: the databases (the
--- system ones at dbid 1-4, then this one under the name 002_PelbeRix/App.config gives it), the user
+-- SQL Server's catalogue as the Service Configurator (JalroLio) reads it: the databases (the
+-- system ones at dbid 1-4, then this one under the name PelbeRix/App.config gives it), the user
 -- tables (names compared without regard to case) and the login's rights on the database, which
 -- fn_my_permissions(NULL, 'DATABASE') reads.
 create view sysdatabases (dbid, name) as values (1, 'master'), (2, 'tempdb'), (3, 'model'), (4, 'msdb'), (5, 'FENROTORFlexReport');

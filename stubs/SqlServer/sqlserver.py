@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
-# Stands in for Microsoft SQL Server, which the Sampling service (002_PelbeRix Service1,
-# SamplingNewRecordSql) and the Service Configurator's database buttons (003_JalroLio) reach
+# Stands in for Microsoft SQL Server, which the Sampling service (PelbeRix Service1,
+# SamplingNewRecordSql) and the Service Configurator's database buttons (JalroLio) reach
 # through Mono's System.Data.SqlClient at server=127.0.0.1. It speaks TDS 7.4 on port 1433 of every
 # address (as SQL Server does, so that this machine's name reaches it too)
 # and serves only what that client sends for them: pre-login without encryption, a

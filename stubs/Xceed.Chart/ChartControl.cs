@@ -1,5 +1,5 @@
 // Stand-in for the Xceed Chart component (a chart renderer that can't be had), written from the callers
-// in 004_SoldeVo: only the types and members they use. The control draws itself through ChartRenderer.
+// in SoldeVo: only the types and members they use. The control draws itself through ChartRenderer.
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the Xceed Chart component (a chart renderer that can't be had), written from the callers
-// in 004_SoldeVo. Draws plainly what a ChartControl holds, with System.Drawing only: the background, each
+// in SoldeVo. Draws plainly what a ChartControl holds, with System.Drawing only: the background, each
 // chart's visible series scaled into its plot area (lines, filled areas, bars or points), the Y range,
 // the legend and the labels.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the Xceed Chart component (a chart renderer that can't be had), written from the callers
-// in 004_SoldeVo: charts, axes, scales, series, data series and legends, holding what the callers set
+// in SoldeVo: charts, axes, scales, series, data series and legends, holding what the callers set
 // so that ChartRenderer can draw it.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the Xceed Chart component (a chart renderer that can't be had), written from the callers
-// in 004_SoldeVo: fill, line and text properties and the drawing enums.
+// in SoldeVo: fill, line and text properties and the drawing enums.
 using System.Drawing;
 using Xceed.Chart.Standard;
 

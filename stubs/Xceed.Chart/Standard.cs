@@ -1,6 +1,6 @@
 // Stand-in for the Xceed Chart component (a chart renderer that can't be had), written from the callers
-// in 004_SoldeVo: chart labels, label frames, value formats, the AVERAGE function and the namespaces
-// that 004 imports without using a type from them.
+// in SoldeVo: chart labels, label frames, value formats, the AVERAGE function and the namespaces
+// that SoldeVo imports without using a type from them.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -58,7 +58,7 @@ namespace Xceed.Chart.DataManipulation
 	}
 }
 
-// Namespaces that 004 imports but takes no type from; a type in each lets the import resolve.
+// Namespaces that SoldeVo imports but takes no type from; a type in each lets the import resolve.
 namespace Xceed.Chart.Core.Enums { internal class NamespaceMarker { } }
 namespace Xceed.Chart.Core.EventArgs { internal class NamespaceMarker { } }
 namespace Xceed.Chart.Core.Models.Labels { internal class NamespaceMarker { } }

@@ -85,9 +85,9 @@ namespace JalroLio.Tests
         private static Process Install()
         {
             File.Copy(Root + "stubs/ChartService/App.config", Folder + Chart, true);
-            File.Copy(Root + "002_PelbeRix/App.config", Folder + Sampling, true);
-            File.Copy(Root + "001_MileRex/App.config", Folder + AutoChart, true);
-            File.Copy(Root + "003_JalroLio/App.config", Folder + Configurator, true);
+            File.Copy(Root + "PelbeRix/App.config", Folder + Sampling, true);
+            File.Copy(Root + "MileRex/App.config", Folder + AutoChart, true);
+            File.Copy(Root + "JalroLio/App.config", Folder + Configurator, true);
             string database = Path.Combine(Path.GetTempPath(), "JalroLioConfigurator.db");
             File.Delete(database);
             Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "\"" + Root + "stubs/SqlServer/sqlserver.py\" \"" + database + "\"")
@@ -337,7 +337,7 @@ namespace JalroLio.Tests
             const string service = @"SYSTEM\CurrentControlSet\Services\FENROTOR FlexReport Chart Service";
             Directory.CreateDirectory(Path.GetDirectoryName(ChartProcess));
             File.Copy("/usr/bin/mono", ChartProcess, true);
-            File.Copy(Root + "003_JalroLio/App.config", Folder + Configurator, true);
+            File.Copy(Root + "JalroLio/App.config", Folder + Configurator, true);
             try
             {
                 object start;
