@@ -168,9 +168,7 @@ using System.Linq;
                 }
                 catch (Exception ex1)
                 {
-                    // Any write failure is swallowed here. If either InnerException is null, the
-                    // resulting NullReferenceException goes to the outer catch as Error59.
-                    string strEx = ex1.InnerException.InnerException.ToString();
+                    CGlobalLogging.Error("Error59", ex1.ToString());
                 }
                 //Check whether as soon as adding schedule, need to run or not 
                 CommonPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\FENROTOR World\\FENROTOR FlexReport Service";
@@ -303,9 +301,8 @@ using System.Linq;
                 string CommonPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\FENROTOR World\\FENROTOR FlexReport Service";
                 DirectoryInfo di = new DirectoryInfo(CommonPath);
                 // Starting a fresh worker on completion keeps the loop alive after a failure in
-                // the outer catch. Each call to StartExistingFile, StartAutoChartService or
-                // SetSerialize can add another worker running at the same time.
-                if (di.GetFiles("*.xml").Count() > 0)
+                // the outer catch. A worker that ended because another one was running starts none.
+                if (!e.Cancelled && di.GetFiles("*.xml").Count() > 0)
                 {
                     BackgroundWorker bWorker = new BackgroundWorker();
                     bWorker.DoWork += new DoWorkEventHandler(BackobjAutoChart_DoWork);
@@ -346,6 +343,12 @@ using System.Linq;
         /// <param name="e">DoWorkEventArgs, event args of the background worker</param>
         private void BackobjAutoChart_DoWork(object sender, DoWorkEventArgs e)
         {
+            // Only one loop goes over the schedules at a time; the running one picks up new files.
+            if (Interlocked.CompareExchange(ref iWorkerRunning, 1, 0) != 0)
+            {
+                e.Cancel = true;
+                return;
+            }
             string CommonPath = string.Empty;
             int iIntervalTime = 60000;
             CommonPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\FENROTOR World\\FENROTOR FlexReport Service";
@@ -416,11 +419,13 @@ using System.Linq;
                                                     string[] timesplit = strdailytime.Split(' ');
                                                     dtnow = new DateTime(Convert.ToInt32(timesplit[0].Substring(0, 4)), Convert.ToInt32(timesplit[0].Substring(4, 2)), Convert.ToInt32(timesplit[0].Substring(6, 2)), Convert.ToInt32(timesplit[1].Substring(0, 2)), Convert.ToInt32(timesplit[1].Substring(2, 2)), Convert.ToInt32(timesplit[1].Substring(4, 2)));
                                                 }
+                                            }
 
-                                                // An hourly run fires only once the stored time has
-                                                // passed. The next time is set to now rounded down
-                                                // to the minute plus HourlyTime minutes.
-                                                if (dtnow < DateTime.Now)
+                                                // An hourly run fires once the stored time has
+                                                // passed, or at once when none is stored. The next
+                                                // time is set to now rounded down to the minute
+                                                // plus HourlyTime minutes.
+                                                if (dtnow <= DateTime.Now)
                                                 {
                                                     dtnow = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
                                                     {
@@ -433,7 +438,6 @@ using System.Linq;
                                                         UpdateTime(objscadule.CurrentFileName, dtnow.ToString("yyyyMMdd HHmmss"), "Daily");
                                                     }
                                                 }
-                                            }
                                         }
                                     }
                                     catch (Exception Execption)
@@ -673,6 +677,10 @@ using System.Linq;
                 CGlobalLogging.Error("Error54_Outer", ex.Source + " " + ex.StackTrace + " " + ex.Message);
                 TrackAutoChart("BackobjAutoChart_DoWork", ex.ToString());
             }
+            finally
+            {
+                Interlocked.Exchange(ref iWorkerRunning, 0);
+            }
         }
 
         #endregion
@@ -869,9 +877,8 @@ using System.Linq;
                         dtFromdate = Convert.ToDateTime(dtFromdate.ToShortDateString() + " " + "00:00");
                         // The same variable names swap roles here. dtToDate holds the start of the
                         // week and dtFromdate holds the end. With Monday as the first day, a
-                        // Sunday (DayOfWeek 0) gives -0 + 1, which moves the start to the
-                        // following Monday.
-                        dtToDate = dtFromdate.AddDays(-intDayOfWeek + 1);
+                        // Sunday (DayOfWeek 0) goes back 6 days to the preceding Monday.
+                        dtToDate = dtFromdate.AddDays(-((intDayOfWeek + 6) % 7));
                     }
                     else
                     {
@@ -902,7 +909,7 @@ using System.Linq;
                             // year. On 10 March 2021, one year back gives 10 March 2020, minus 2
                             // months gives 10 January 2020, and minus 9 days gives 1 January 2020.
                             dtpast = dtpast.AddMonths(-(dtCurrentDate.Month - 1));
-                            dtFromDate = dtpast.AddDays(-(dtCurrentDate.Day - 1));
+                            dtFromDate = dtpast.AddDays(-(dtpast.Day - 1));
                             dtFromDate = dtFromDate.AddMinutes(-dtFromDate.Minute);
                             dtFromDate = dtFromDate.AddSeconds(-dtFromDate.Second);
                             dtFromDate = dtFromDate.AddHours(-dtFromDate.Hour);
@@ -921,11 +928,9 @@ using System.Linq;
                                     // months. From June that lands on January, giving a 3-month
                                     // window of January through March.
                                     dtpast = dtCurrentDate.AddMonths(-((dtCurrentDate.Month % 3) + 5));
-                                    // The day is trimmed using today's day number, which assumes
-                                    // the target month has at least that many days. AddMonths has
-                                    // already clamped the day, so the trim can move the date back
-                                    // into the month before.
-                                    dtFromDate = dtpast.AddDays(-(dtCurrentDate.Day - 1));
+                                    // The day is trimmed using the day number that AddMonths left,
+                                    // which it may have clamped to the end of a shorter month.
+                                    dtFromDate = dtpast.AddDays(-(dtpast.Day - 1));
                                     break;
                                 default:
                                     // For a month that is not a quarter end, this goes back (Month
@@ -933,7 +938,7 @@ using System.Linq;
                                     // to January, and from April (4 % 3 = 1) it is 3 months back,
                                     // also to January.
                                     dtpast = dtCurrentDate.AddMonths(-((dtCurrentDate.Month % 3) + 2));
-                                    dtFromDate = dtpast.AddDays(-(dtCurrentDate.Day - 1));
+                                    dtFromDate = dtpast.AddDays(-(dtpast.Day - 1));
                                     break;
                             }
                             dtFromDate = dtFromDate.AddHours(-dtFromDate.Hour);
@@ -959,10 +964,9 @@ using System.Linq;
                             string strFirstDay = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek.ToString();
                             if (strFirstDay == "Monday")
                             {
-                                // With Monday as the first day, a Sunday (DayOfWeek 0) adds 1 day,
-                                // so the week starts on the next Monday rather than the previous
-                                // one.
-                                dtFromDate = dtcurWeek.AddDays(-intDayOfWeek + 1);
+                                // With Monday as the first day, a Sunday (DayOfWeek 0) goes back
+                                // 6 days to the preceding Monday.
+                                dtFromDate = dtcurWeek.AddDays(-((intDayOfWeek + 6) % 7));
                             }
                             else
                             {
@@ -1004,7 +1008,7 @@ using System.Linq;
                                     // From August (8 % 3 = 2) that is 1 month back to July, and
                                     // from July (7 % 3 = 1) it is 0 months, so July stays.
                                     dtpast = dtCurrentDate.AddMonths(-((dtCurrentDate.Month % 3) - 1));
-                                    dtFromDate = dtpast.AddDays(-(dtCurrentDate.Day - 1));
+                                    dtFromDate = dtpast.AddDays(-(dtpast.Day - 1));
                                     dtFromDate = Convert.ToDateTime(dtFromDate.ToShortDateString() + " " + "00:00:00");
                                     dtToDate = dtFromDate.AddMonths(3);
                                     break;
@@ -1026,9 +1030,9 @@ using System.Linq;
                             string strfromDate = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek.ToString();
                             if (strfromDate == "Monday")
                             {
-                                // With Monday as the first day, a Sunday again moves forward 1 day
-                                // to the next Monday.
-                                dtFromDate = dtcurrent.AddDays(-intDayOfWeek + 1);
+                                // With Monday as the first day, a Sunday again goes back 6 days
+                                // to the preceding Monday.
+                                dtFromDate = dtcurrent.AddDays(-((intDayOfWeek + 6) % 7));
                             }
                             else
                             {
@@ -1197,6 +1201,11 @@ using System.Linq;
         /// Property which holds the value of current file which was last started to read using background worker 
         /// </summary>
         public string StartedFileName = string.Empty;
+
+        /// <summary>
+        /// 1 while a background worker goes over the schedules; a worker started meanwhile ends at once
+        /// </summary>
+        private static int iWorkerRunning = 0;
 
         #endregion
 

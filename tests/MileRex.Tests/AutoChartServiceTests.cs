@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -123,6 +124,7 @@ namespace MileRex.Tests
             DateTime now = DateTime.Now;
             string past = now.AddDays(-1).ToString("yyyyMMdd HHmmss");
             Store("MileRexTestHourly", new AutoChartScheduleInfo { UpdateType = "Hourly", HourlyTime = 30, DailyTime = past });
+            Store("MileRexTestHourlyNew", new AutoChartScheduleInfo { UpdateType = "Hourly", HourlyTime = 30, DailyTime = "" });
             string pictures = Path.Combine(Path.GetTempPath(), "MileRexTestDaily");
             Directory.CreateDirectory(pictures);
             Store("MileRexTestDaily", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = past, D_Sunday = true, D_Monday = true, D_Tuesday = true, D_Wednesday = true, D_Thursday = true, D_Friday = true, D_Saturday = true, ImageSavePath = pictures, ImageName = "Daily", ImageWidth = 800, ImageHeight = 500, FixedFileName = true }, ChartRequest.For("ClsUniqueUserChart", ""));
@@ -133,11 +135,13 @@ namespace MileRex.Tests
             Store("MileRexTestBroken", new AutoChartScheduleInfo { UpdateType = "Daily", DailyTime = "soon" });
 
             svc.Client.StartAutoChartService();
-            for (int i = 0; i < 40 && File.ReadAllText(StartedService.Folder + "/MileRexTestMonthly.xml").Contains(past); i++)
+            // A loop that already runs takes the new files on its next pass, at most a minute on.
+            for (int i = 0; i < 150 && File.ReadAllText(StartedService.Folder + "/MileRexTestMonthly.xml").Contains(past); i++)
                 Thread.Sleep(500);
             Thread.Sleep(1000);
 
             Assert.StartsWith(now.AddMinutes(30).ToString("yyyyMMdd HH"), Stored("MileRexTestHourly").DailyTime);
+            Assert.StartsWith(now.AddMinutes(30).ToString("yyyyMMdd HH"), Stored("MileRexTestHourlyNew").DailyTime);
             Assert.StartsWith(now.AddDays(1).ToString("yyyyMMdd"), Stored("MileRexTestDaily").DailyTime);
             Assert.True(File.Exists(Path.Combine(pictures, "Daily.png")));
             Directory.Delete(pictures, true);
@@ -154,12 +158,24 @@ namespace MileRex.Tests
             DataObject month = new DataObject { BMonthChecked = true, FromDate = new DateTime(2026, 12, 15, 10, 30, 0) };
             DataObject week = new DataObject { BWeekChecked = true, FromDate = new DateTime(2026, 12, 16, 10, 30, 0) };
             DataObject lastMonth = new DataObject { BPresetChecked = true, PresetValueSelectedIndex = 2 };
+            DataObject mondayWeek = new DataObject { BWeekChecked = true, FromDate = new DateTime(2026, 12, 13, 10, 30, 0) };
 
             foreach (DataObject request in new[] { month, week, lastMonth })
                 new MyAutoService().CreateAutoChart(request, new AutoChartScheduleInfo());
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                new MyAutoService().CreateAutoChart(mondayWeek, new AutoChartScheduleInfo());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.Equal(new[] { new DateTime(2026, 12, 1), new DateTime(2027, 1, 1) }, new[] { month.FromDate, month.ToDate });
             Assert.Equal(new[] { new DateTime(2026, 12, 13), new DateTime(2026, 12, 20) }, new[] { week.FromDate, week.ToDate });
+            Assert.Equal(new[] { new DateTime(2026, 12, 7), new DateTime(2026, 12, 14) }, new[] { mondayWeek.FromDate, mondayWeek.ToDate });
             DateTime first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(-1);
             Assert.Equal(new[] { first, first.AddMonths(1) }, new[] { lastMonth.FromDate, lastMonth.ToDate });
         }
