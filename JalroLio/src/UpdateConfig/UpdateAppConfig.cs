@@ -508,7 +508,7 @@ namespace UpdateConfig
                     string strInstallDir = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\FENROTOR World\\FENROTOR FlexReport\\FENROTORFlexReport.NET.mdb";
                     rdoAccess.Checked = true;
                     UClass.ReadConfigValue(txtmdbPath.Text);
-                    string strtmpPath = txtmdbPath.Text;
+                    string strtmpPath = UClass.strThird;
 
                     if (!(string.IsNullOrEmpty(strtmpPath)))
                     {

@@ -254,7 +254,7 @@ namespace UpdateConfig
                         catch { }
                     }
                 }
-                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + foldername + "FENROTOR FlexReport Chart Service.exe.config");                
+                saveConfigDoc(xmlConfigDoc, AppDomain.CurrentDomain.BaseDirectory + "FENROTOR FlexReport Chart Service.exe.config");                
                 return true;
             }
             catch
