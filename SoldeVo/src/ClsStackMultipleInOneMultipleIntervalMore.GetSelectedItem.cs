@@ -390,10 +390,10 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Feature Groups - User Groups":
-                // The first test uses the feature-group count, while the tie test compares the
-                // feature-name count with the user-group count. Example: 1 feature group, 3
-                // features and 2 user groups picks feature groups (3 >= 2).
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.UserGroupList.Count)
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
+                // compared with the user-group count. Example: 1 feature group and 2 user groups
+                // picks user groups (1 >= 2 is false).
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.UserGroupList.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;
@@ -427,9 +427,9 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Feature Groups - Host Groups":
-                // Feature groups win on more than one entry. Otherwise the feature-name count is
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
                 // compared with the host-group count.
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.HostGroupList.Count)
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.HostGroupList.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;
@@ -461,9 +461,9 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Servers - Feature Groups":
-                // Feature groups win on more than one entry. Otherwise the feature-name count is
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
                 // compared with the server count.
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerNameList.Count)
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerNameList.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;
@@ -495,9 +495,9 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Server Groups - Feature Groups":
-                // Feature groups win on more than one entry. Otherwise the feature-name count is
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
                 // compared with the server-group count.
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ServerGroupList.Count)
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ServerGroupList.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;
@@ -1121,9 +1121,9 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Feature Groups - Users":
-                // Feature groups win on more than one entry. Otherwise the feature-name count is
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
                 // compared with the user count.
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlUsers.Count)
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlUsers.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;
@@ -1671,9 +1671,9 @@ public partial class ClsStackMultipleInOneMultipleIntervalMore
                 }
                 break;
             case "Feature Groups - Hosts":
-                // Feature groups win on more than one entry. Otherwise the feature-name count is
+                // Feature groups win on more than one entry. Otherwise the feature-group count is
                 // compared with the host count.
-                if (DataObject.AppGroupList.Count > 1 || DataObject.AppNameList.Count >= DataObject.ArlHosts.Count)
+                if (DataObject.AppGroupList.Count > 1 || DataObject.AppGroupList.Count >= DataObject.ArlHosts.Count)
                 {
                     ItemList = DataObject.AppGroupList;
                     ItemDescList = DataObject.AppGroupList;

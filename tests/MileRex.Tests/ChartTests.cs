@@ -63,6 +63,7 @@ namespace MileRex.Tests
         [InlineData("clsUniqueUserMultipleInOneAndMultiple", "GroupName=Features - Servers;MultipleInOne=Servers;ServerNameList=LICSRV01,LICSRV02;ServerNameDescList=LICSRV01,LICSRV02")]
         [InlineData("ClsStackMultipleOneMoreInterval", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsStackMultipleInOneMultipleMoreInterval", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleInOneMultipleMoreInterval", "GroupName=Features - Servers;MultipleInOne=Features;IChaartTypeSelected=2;BFillEffectChecked=true;AppNameList=NONE,CAD_DESIGN;AppNameDescList=NONE,CAD_DESIGN")]
         public void ChartTypeRendersAPictureOfTheData(string chartClass, string choices)
         {
             string folder = Path.Combine(Path.GetTempPath(), "MileRexCharts", chartClass);
