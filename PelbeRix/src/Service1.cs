@@ -93,13 +93,13 @@ namespace PelbeRix
                         {
                             CGlobalLogging.Debug("CallService_DoWork", "Processing");
                             var rkCollectionPrecisionMinute = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\FENROTOR World\FENROTOR FlexReport Service\PrecisionMinute");
-                            // Stays 0 if the key is missing. A positive value is expected, since
-                            // it is both the divisor that snaps times and the step between
-                            // samples.
-                            int PrecisionMinute = 0;
+                            // Stays 10, the configurator's default interval, if the key or value
+                            // is missing. A positive value is expected, since it is both the
+                            // divisor that snaps times and the step between samples.
+                            int PrecisionMinute = 10;
                             if (rkCollectionPrecisionMinute != null)
                             {
-                                PrecisionMinute = Convert.ToInt32(rkCollectionPrecisionMinute.GetValue("PrecisionMinute"));
+                                PrecisionMinute = Convert.ToInt32(rkCollectionPrecisionMinute.GetValue("PrecisionMinute", PrecisionMinute));
                             }
                             Database objSource1 = DatabaseFactory.CreateDatabase();
                             // The provider of the default database picks the path. SqlClient
