@@ -991,7 +991,9 @@ namespace SoldeVo
                                             DataView dv = new DataView();
                                             dv = dtblUsed.DefaultView;
                                             DataView dvFirst = new DataView();
-                                            dvFirst = ds.Tables[0].DefaultView;
+                                            // A view of its own, so the slot filter does not stay on
+                                            // the item's table, which is drawn from its default view.
+                                            dvFirst = new DataView(ds.Tables[0]);
                                             DateTime dt5 = dt1;
                                             string strDate = dt5.ToString("yyyy-MM-dd HH:mm:ss");
                                             DateTime dtNext = dt5.AddMinutes(Convert.ToDouble(strInterval));
@@ -1401,11 +1403,13 @@ namespace SoldeVo
                                         // Rows are matched to the expected time slot by comparing
                                         // the two values as strings. The running slot time and the
                                         // stored timestamp therefore have to format the same way
-                                        // under the current culture, or no row ever matches and
-                                        // only filler points are added.
-                                        if (currentDT.ToString() == ds.Tables[0].Rows[i]["dtDateTime"].ToString())
+                                        // under the current culture. A row the slot has passed (off
+                                        // the interval grid, or a repeated time) is plotted at its
+                                        // own time and the slots go on from it.
+                                        if (currentDT.ToString() == ds.Tables[0].Rows[i]["dtDateTime"].ToString() || currentDT > Convert.ToDateTime(ds.Tables[0].Rows[i]["dtDateTime"]))
                                         {
                                             DateTime dtEntry = Convert.ToDateTime(ds.Tables[0].Rows[i]["dtDateTime"].ToString());
+                                            currentDT = dtEntry;
                                             object dvalue = Convert.ToInt32(ds.Tables[0].Rows[i]["UsedLic"].ToString());
                                             if (isOutOfMemoryException)
                                             {
@@ -1636,7 +1640,9 @@ namespace SoldeVo
                                             DataView dv = new DataView();
                                             dv = dtblUsed.DefaultView;
                                             DataView dvFirst = new DataView();
-                                            dvFirst = ds.Tables[0].DefaultView;
+                                            // A view of its own, so the slot filter does not stay on
+                                            // the item's table, which is drawn from its default view.
+                                            dvFirst = new DataView(ds.Tables[0]);
                                             DateTime dt5 = dt1;
                                             string strDate = dt5.ToString("yyyy-MM-dd HH:mm:ss");
                                             DateTime dtNext = dt5.AddMinutes(Convert.ToDouble(strInterval));
@@ -1977,9 +1983,10 @@ namespace SoldeVo
                                     }
                                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                                     {
-                                        if (currentDT.ToString() == ds.Tables[0].Rows[i]["dtDateTime"].ToString())
+                                        if (currentDT.ToString() == ds.Tables[0].Rows[i]["dtDateTime"].ToString() || currentDT > Convert.ToDateTime(ds.Tables[0].Rows[i]["dtDateTime"]))
                                         {
                                             DateTime dtEntry = Convert.ToDateTime(ds.Tables[0].Rows[i]["dtDateTime"].ToString());
+                                            currentDT = dtEntry;
                                             object dvalue = Convert.ToInt32(ds.Tables[0].Rows[i]["UsedLic"].ToString());
                                             if (isOutOfMemoryException)
                                             {
@@ -2082,20 +2089,22 @@ namespace SoldeVo
                                 string dtRow = dtblUsed.Rows[i]["dtDateTime"].ToString();
                                 // Group totals are matched by comparing each row with the expected
                                 // slot as text. A gap adds a near-zero point and steps back, the
-                                // same way as the per-item walk, but with no iCount limit.
-                                if (date == dtRow)
+                                // same way as the per-item walk. A row the slot has passed (off the
+                                // interval grid, or a repeated time) is plotted at its own time and
+                                // the slots go on from it.
+                                if (date == dtRow || dt > Convert.ToDateTime(dtRow))
                                 {
                                     DateTime dtEntry = Convert.ToDateTime(dtblUsed.Rows[i]["dtDateTime"].ToString());
                                     ls1.Values.Add(Convert.ToInt32(dtblUsed.Rows[i]["UsedLic"].ToString()));
                                     ls1.XValues.Add(dtEntry.ToOADate());
+                                    dt = dtEntry;
                                 }
                                 else
                                 {
                                     ls1.Values.Add(1e-12);
                                     ls1.XValues.Add(dt.ToOADate());
-                                    // The loop ends only when every row has been matched. A row
-                                    // that never equals any slot time would keep adding filler
-                                    // points.
+                                    // The row is still ahead of the slot, so it is tested again
+                                    // against the next slot.
                                     i = i - 1;
                                 }
                                 dt = dt.AddMinutes(Convert.ToDouble(strInterval));
@@ -2156,11 +2165,12 @@ namespace SoldeVo
                             {
                                 string date = dt.ToString();
                                 string dtRow = dtblUsed.Rows[i]["dtDateTime"].ToString();
-                                if (date == dtRow)
+                                if (date == dtRow || dt > Convert.ToDateTime(dtRow))
                                 {
                                     DateTime dtEntry = Convert.ToDateTime(dtblUsed.Rows[i]["dtDateTime"].ToString());
                                     ls1.Values.Add(Convert.ToInt32(dtblUsed.Rows[i]["UsedLic"].ToString()));
                                     ls1.XValues.Add(dtEntry.ToOADate());
+                                    dt = dtEntry;
                                 }
                                 else
                                 {
@@ -2988,8 +2998,9 @@ namespace SoldeVo
                                 {
                                     string date = currentDT.ToString();
                                     string dtRow = dtDay.Rows[j]["dtDateTime"].ToString();
-                                    if (date == dtRow)
+                                    if (date == dtRow || currentDT > (DateTime)dtDay.Rows[j]["dtDateTime"])
                                     {
+                                        currentDT = (DateTime)dtDay.Rows[j]["dtDateTime"];
                                         // Each point is shifted back by its day offset, so every
                                         // day lands on the first day's time axis and the days
                                         // overlay one another.
@@ -3218,8 +3229,9 @@ namespace SoldeVo
                                 {
                                     string date = currentDT.ToString();
                                     string dtRow = dtDay.Rows[j]["dtDateTime"].ToString();
-                                    if (date == dtRow)
+                                    if (date == dtRow || currentDT > (DateTime)dtDay.Rows[j]["dtDateTime"])
                                     {
+                                        currentDT = (DateTime)dtDay.Rows[j]["dtDateTime"];
                                         DateTime dtEntry = ((DateTime)dtDay.Rows[j]["dtDateTime"]).AddDays(-iDate);
                                         object dvalue = Convert.ToInt32(dtDay.Rows[j]["UsedLic"]);
                                         if (isOutOfMemoryException)

@@ -1609,15 +1609,18 @@ namespace SoldeVo
                                     // added at the expected time, and the same row is tried again
                                     // on the next step. Timestamps are compared as
                                     // culture-formatted strings, so both sides must format the
-                                    // same way.
+                                    // same way. A row the expected time has passed (off the
+                                    // interval grid, or a repeated time) is plotted at its own
+                                    // time and the timeline goes on from it.
                                     for (int jj = 0; jj < objDataSet.Tables[0].Rows.Count; jj++)
                                     {
 
                                         string tstr3 = FromDateTemp.ToString();
                                         string tstr4 = objDataSet.Tables[0].Rows[jj]["dtDateTime"].ToString();
-                                        if (tstr3 == tstr4)
+                                        if (tstr3 == tstr4 || FromDateTemp > Convert.ToDateTime(tstr4))
                                         {
                                             DateTime atime = Convert.ToDateTime(objDataSet.Tables[0].Rows[jj]["dtDateTime"].ToString());
+                                            FromDateTemp = atime;
                                             object dblVal = Convert.ToInt32(objDataSet.Tables[0].Rows[jj]["UsedLic"].ToString());
                                             if (bResample)
                                             {
@@ -2224,9 +2227,10 @@ namespace SoldeVo
 
                             string tstr3 = FromDateTemp.ToString();
                             string tstr4 = objDataSet.Tables[0].Rows[jj]["dtDateTime"].ToString();
-                            if (tstr3 == tstr4)
+                            if (tstr3 == tstr4 || FromDateTemp > Convert.ToDateTime(tstr4))
                             {
                                 DateTime atime = Convert.ToDateTime(objDataSet.Tables[0].Rows[jj]["dtDateTime"].ToString());
+                                FromDateTemp = atime;
                                 object dblVal = Convert.ToInt32(objDataSet.Tables[0].Rows[jj]["UsedLic"].ToString());
                                 if (bResample)
                                 {
@@ -2344,9 +2348,10 @@ namespace SoldeVo
                                 if (dtSecondGroup.Columns["dtDateTime"] != null)
                                 {
                                     string tstr4 = dtSecondGroup.Rows[jj]["dtDateTime"].ToString();
-                                    if (tstr3 == tstr4)
+                                    if (tstr3 == tstr4 || FromDateTemp > Convert.ToDateTime(tstr4))
                                     {
                                         DateTime atime = Convert.ToDateTime(dtSecondGroup.Rows[jj]["dtDateTime"].ToString());
+                                        FromDateTemp = atime;
                                         //maxvalue is used instead of used licenses. So that the line will be straight.
                                         objLine.Values.Add(Convert.ToInt32(150));
                                         objLine.XValues.Add(atime.ToOADate());
@@ -2419,9 +2424,10 @@ namespace SoldeVo
 
                                 string tstr3 = FromDateTemp.ToString();
                                 string tstr4 = dtSecondGroup.Rows[jj]["dtDateTime"].ToString();
-                                if (tstr3 == tstr4)
+                                if (tstr3 == tstr4 || FromDateTemp > Convert.ToDateTime(tstr4))
                                 {
                                     DateTime atime = Convert.ToDateTime(dtSecondGroup.Rows[jj]["dtDateTime"].ToString());
+                                    FromDateTemp = atime;
                                     //maxvalue is used instead of used licenses. So that the line will be straight.
                                     objArea.Values.Add(Convert.ToInt32(150));
                                     objArea.XValues.Add(atime.ToOADate());

@@ -55,6 +55,8 @@ namespace MileRex.Tests
         [InlineData("ClsPerDay", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsPerDayMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsStackMultipleInOneMultiple", "GroupName=Features - Servers;MultipleInOne=Features")]
+        [InlineData("ClsStackMultipleInOneMultiple", "GroupName=Features - Servers;MultipleInOne=Features;SelectedTabName=Group;IChaartTypeSelected=2;FromDate=2026-12-07 00:30")]
+        [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features;SelectedTabName=Group;IChaartTypeSelected=2;FromDate=2026-12-07 00:30")]
         [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features")]
         [InlineData("ClsStackMultipleOne", "GroupName=Features - Servers;MultipleInOne=Features;IChaartTypeSelected=2;BFillEffectChecked=true;AppNameList=NONE,CAD_DESIGN;AppNameDescList=NONE,CAD_DESIGN")]
         [InlineData("ClsUniqueUserChart", "")]
