@@ -421,23 +421,23 @@ using System.Linq;
                                                 }
                                             }
 
-                                                // An hourly run fires once the stored time has
-                                                // passed, or at once when none is stored. The next
-                                                // time is set to now rounded down to the minute
-                                                // plus HourlyTime minutes.
-                                                if (dtnow <= DateTime.Now)
+                                            // An hourly run fires once the stored time has
+                                            // passed, or at once when none is stored. The next
+                                            // time is set to now rounded down to the minute
+                                            // plus HourlyTime minutes.
+                                            if (dtnow <= DateTime.Now)
+                                            {
+                                                dtnow = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
                                                 {
-                                                    dtnow = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
-                                                    {
-                                                        CallChartCls objchartCalss = new CallChartCls();
-                                                        objchartCalss.ChartServicecls(objdata, objscadule);
-                                                        dtnow = dtnow.AddMinutes(minutes);
-                                                        // The next hourly run is stored in DailyTime,
-                                                        // because UpdateTime only knows the Daily and
-                                                        // Monthly node names.
-                                                        UpdateTime(objscadule.CurrentFileName, dtnow.ToString("yyyyMMdd HHmmss"), "Daily");
-                                                    }
+                                                    CallChartCls objchartCalss = new CallChartCls();
+                                                    objchartCalss.ChartServicecls(objdata, objscadule);
+                                                    dtnow = dtnow.AddMinutes(minutes);
+                                                    // The next hourly run is stored in DailyTime,
+                                                    // because UpdateTime only knows the Daily and
+                                                    // Monthly node names.
+                                                    UpdateTime(objscadule.CurrentFileName, dtnow.ToString("yyyyMMdd HHmmss"), "Daily");
                                                 }
+                                            }
                                         }
                                     }
                                     catch (Exception Execption)
